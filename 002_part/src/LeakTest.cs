@@ -1,0 +1,758 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+
+[System.SerializableAttribute()]
+public class Controls_Customize : UnityEngine.MonoBehaviour
+{
+  public UnityEngine.Texture btnStockTexture;
+  public UnityEngine.Texture btnRangeTexture;
+  public UnityEngine.Texture btn1;
+  public UnityEngine.Texture btn2;
+  public UnityEngine.Texture btn3;
+  public UnityEngine.Texture panel;
+  public string mainMenuSceneName;
+  public UnityEngine.GameObject menucam;
+  public UnityEngine.GameObject Menu;
+  public UnityEngine.Font pauseMenuFont;
+  private bool pauseEnabled;
+  private bool showGraphicsDropDown;
+  public float xpos = -8f;
+  public float ypos = 82f;
+  public float panelsize = 80f;
+  public UnityEngine.GUISkin guiSkin;
+  public float shootBtnx;
+  public float shootBtny;
+  public float stockBtnx;
+  public float stockBtny;
+  public float xdistance;
+  public float xsize;
+  private float guiRatio;
+  private float halfwidth;
+  private float halfheigth;
+  public bool Pressed;
+  public float framesPerSecond = 1f;
+  private float sWidth;
+  public UnityEngine.Texture2D icon1;
+  public UnityEngine.Texture2D icon2;
+  public UnityEngine.Texture2D icon3;
+  public UnityEngine.Texture2D icon4;
+  public UnityEngine.Texture2D GunsAPP;
+  public UnityEngine.Texture2D buttonanimation;
+  public float BlinkRate = 0.5f;
+  private float nextBlink;
+  private UnityEngine.Vector3 GUIsF;
+  public UnityEngine.GameObject FaceBookHolder;
+  public float xoffset;
+  public float yoffset;
+  public UnityEngine.GameObject bulletspawn;
+  public zaltaNixGUN Weapon;
+  public zaltaNixGrenadeLauncher GreanadeLauncher;
+  public zaltaNixMissileLauncher MissileLauncher;
+
+  public Controls_Customize()
+  {
+    this.buttonanimation = this.icon1;
+  }
+
+  /// <summary>
+  /// One run shows icon2, icon3, icon4 and then icon1, each after 1 / framesPerSecond seconds, so 4
+  /// s per cycle at 1 fps. Update starts a run every frame.
+  /// </summary>
+  public virtual System.Collections.IEnumerator PlayAnim()
+  {
+    float waitTime = 1f / this.framesPerSecond;
+    if (!this.Pressed && !(UnityEngine.Time.time <= this.nextBlink))
+    {
+      // nextBlink is set before the first wait, so runs started during the next BlinkRate seconds
+      // fall through to the else branch.
+      this.nextBlink = UnityEngine.Time.time + this.BlinkRate;
+      yield return new UnityEngine.WaitForSeconds(waitTime);
+      this.buttonanimation = this.icon2;
+      yield return new UnityEngine.WaitForSeconds(waitTime);
+      this.buttonanimation = this.icon3;
+      yield return new UnityEngine.WaitForSeconds(waitTime);
+      this.buttonanimation = this.icon4;
+      yield return new UnityEngine.WaitForSeconds(waitTime);
+      this.buttonanimation = this.icon1;
+      yield return new UnityEngine.WaitForSeconds(waitTime);
+    }
+    else
+    {
+      // Once Pressed is true, every run lands here and the button stays on icon1.
+      this.buttonanimation = this.icon1;
+    }
+  }
+
+  public virtual void Awake()
+  {
+    // Screen size is read once. Later changes such as rotation do not move the buttons.
+    this.sWidth = UnityEngine.Screen.width;
+    this.halfwidth = (float)(UnityEngine.Screen.width / 2 - 10);
+    this.halfheigth = (float)(UnityEngine.Screen.height / 4);
+    // The layout is designed at 1920 px wide and everything scales by width alone. A 1280 px
+    // screen gives 0.667, so a 128 px button becomes about 85 px.
+    this.guiRatio = this.sWidth / 1920;
+    this.GUIsF = new UnityEngine.Vector3(this.guiRatio, this.guiRatio, (float)1);
+    this.StartCoroutine_Auto(this.PlayAnim());
+  }
+
+  public virtual void Start()
+  {
+    // This clears a pause left over from an earlier scene, since timeScale and listener volume are
+    // global.
+    this.pauseEnabled = false;
+    UnityEngine.Time.timeScale = (float)1;
+    UnityEngine.AudioListener.volume = (float)1;
+  }
+
+  public virtual void SetWeapon()
+  {
+    // This requires an object named "BULLET SPAWN"; Find returns null otherwise and the next line
+    // throws.
+    this.bulletspawn = UnityEngine.GameObject.Find("BULLET SPAWN");
+    this.Weapon = ((zaltaNixGUN)this.bulletspawn.GetComponent("zaltaNixGUN"));
+    this.GreanadeLauncher = ((zaltaNixGrenadeLauncher)this.bulletspawn.GetComponent("zaltaNixGrenadeLauncher"));
+    this.MissileLauncher = ((zaltaNixMissileLauncher)this.bulletspawn.GetComponent("zaltaNixMissileLauncher"));
+  }
+
+  public virtual void Update()
+  {
+    this.StartCoroutine_Auto(this.PlayAnim());
+  }
+
+  public virtual void OnGUI()
+  {
+    bool toggle = true;
+    UnityEngine.GUI.skin = this.guiSkin;
+    // Every OnGUI pass needs an object tagged MANAGER. The menu buttons below call SendMessage on
+    // it directly.
+    UnityEngine.GameObject gameAndObjectManager = UnityEngine.GameObject.FindGameObjectWithTag("MANAGER");
+    // Both width and height use GUIsF.x, so the button stays square whatever the aspect ratio.
+    if (UnityEngine.GUI.Button(new UnityEngine.Rect(UnityEngine.Screen.width / 2 - this.xoffset * this.GUIsF.x, this.yoffset * this.GUIsF.y, 128 * this.GUIsF.x, 128 * this.GUIsF.x), this.buttonanimation))
+    {
+      // The ad is requested only when an object with this name exists. The plain SendMessage call
+      // expects a receiver there.
+      if ((bool)UnityEngine.GameObject.Find("QualatraVideoAds"))
+      {
+        UnityEngine.GameObject.Find("QualatraVideoAds").SendMessage("QualatraShowVideoAdTimed", this.gameObject);
+      }
+
+      this.Pressed = true;
+      // Pausing sets timeScale to 0, which also freezes WaitForSeconds coroutines and Invoke
+      // calls. Resuming restores both time and volume.
+      if (this.pauseEnabled == toggle)
+      {
+        this.pauseEnabled = false;
+        UnityEngine.Time.timeScale = (float)1;
+        UnityEngine.AudioListener.volume = (float)1;
+      }
+      else
+      {
+        if (!this.pauseEnabled)
+        {
+          this.pauseEnabled = true;
+          UnityEngine.AudioListener.volume = (float)0;
+          UnityEngine.Time.timeScale = (float)0;
+        }
+      }
+    }
+
+    // The button is evaluated before the pause check, so it is still drawn while paused; only its
+    // action is blocked.
+    if (UnityEngine.GUI.Button(new UnityEngine.Rect(UnityEngine.Screen.width - 650 * this.GUIsF.x, UnityEngine.Screen.height - 270 * this.GUIsF.y, 300 * this.GUIsF.x, 128 * this.GUIsF.x), string.Empty) && !this.pauseEnabled)
+    {
+      // Each launcher is optional, so only the components found on the spawn object are reloaded.
+      if (this.Weapon != (UnityEngine.Object)null)
+      {
+        this.Weapon.Reload();
+      }
+
+      if (this.GreanadeLauncher != (UnityEngine.Object)null)
+      {
+        this.GreanadeLauncher.Reload();
+      }
+
+      if (this.MissileLauncher != (UnityEngine.Object)null)
+      {
+        this.MissileLauncher.Reload();
+      }
+    }
+
+    if (this.pauseEnabled == toggle)
+    {
+      // The panel is centred: 1060 x 300 at scale 1, its left edge 530 px left of centre.
+      UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(UnityEngine.Screen.width / 2 - 530 * this.GUIsF.x, UnityEngine.Screen.height / 2 - 150 * this.GUIsF.x, 530 * this.GUIsF.x * 2, 150 * this.GUIsF.x * 2), this.panel);
+      // The centre button spans xsize either side of the middle. The next two are shifted
+      // xdistance right and left.
+      if (UnityEngine.GUI.Button(new UnityEngine.Rect(UnityEngine.Screen.width / 2 - this.xsize * this.GUIsF.x, UnityEngine.Screen.height / 2 - 134 * this.GUIsF.x, this.xsize * this.GUIsF.x * 2, 145 * this.GUIsF.x * 2), string.Empty))
+      {
+        this.Menu.SetActiveRecursively(false);
+        this.menucam.SetActiveRecursively(false);
+        // DontRequireReceiver lets the manager ignore a message it has no handler for without an
+        // error.
+        gameAndObjectManager.SendMessage("PlayMovie", this.gameObject, UnityEngine.SendMessageOptions.DontRequireReceiver);
+        this.pauseEnabled = false;
+        UnityEngine.Time.timeScale = (float)1;
+        UnityEngine.AudioListener.volume = (float)1;
+        if ((bool)UnityEngine.GameObject.Find("QualatraVideoAds"))
+        {
+          UnityEngine.GameObject.Find("QualatraVideoAds").SendMessage("QualatraShowVideoAdTimed", this.gameObject);
+        }
+      }
+
+      if (UnityEngine.GUI.Button(new UnityEngine.Rect(UnityEngine.Screen.width / 2 - this.xsize * this.GUIsF.x + this.xdistance * this.GUIsF.x, UnityEngine.Screen.height / 2 - 134 * this.GUIsF.x, this.xsize * this.GUIsF.x * 2, 145 * this.GUIsF.x * 2), string.Empty))
+      {
+        gameAndObjectManager.SendMessage("shootingrange_1", this.gameObject, UnityEngine.SendMessageOptions.DontRequireReceiver);
+        this.pauseEnabled = false;
+        UnityEngine.Time.timeScale = (float)1;
+        UnityEngine.AudioListener.volume = (float)1;
+        if ((bool)UnityEngine.GameObject.Find("QualatraVideoAds"))
+        {
+          UnityEngine.GameObject.Find("QualatraVideoAds").SendMessage("QualatraShowVideoAdTimed", this.gameObject);
+        }
+      }
+
+      if (UnityEngine.GUI.Button(new UnityEngine.Rect(UnityEngine.Screen.width / 2 - this.xsize * this.GUIsF.x - this.xdistance * this.GUIsF.x, UnityEngine.Screen.height / 2 - 134 * this.GUIsF.x, this.xsize * this.GUIsF.x * 2, 145 * this.GUIsF.x * 2), string.Empty))
+      {
+        gameAndObjectManager.SendMessage("shootingrange_2", this.gameObject, UnityEngine.SendMessageOptions.DontRequireReceiver);
+        this.pauseEnabled = false;
+        UnityEngine.Time.timeScale = (float)1;
+        UnityEngine.AudioListener.volume = (float)1;
+        if ((bool)UnityEngine.GameObject.Find("QualatraVideoAds"))
+        {
+          UnityEngine.GameObject.Find("QualatraVideoAds").SendMessage("QualatraShowVideoAdTimed", this.gameObject);
+        }
+      }
+    }
+  }
+} // class Controls_Customize
+
+[System.SerializableAttribute()]
+public class Controls_Shooting_Range : UnityEngine.MonoBehaviour
+{
+  public UnityEngine.Texture btnStockTexture;
+  public UnityEngine.Texture btnCustomTexture;
+  public UnityEngine.Texture btnMenuTexture;
+  public UnityEngine.Texture panel_L1;
+  public UnityEngine.Texture panel_L2;
+  public string mainMenuSceneName;
+  public UnityEngine.Font pauseMenuFont;
+  private bool pauseEnabled;
+  private bool showGraphicsDropDown;
+  public float xpos = -8f;
+  public float ypos = 82f;
+  public float size = 80f;
+  public UnityEngine.GUISkin guiSkin;
+  public float CustomBtnx;
+  public float CustomBtny;
+  public float stockBtnx;
+  public float stockBtny;
+  private float guiRatio;
+  private float halfwidth;
+  private float halfheigth;
+  private float sWidth;
+  private UnityEngine.Vector3 GUIsF;
+  public float xdistance;
+  public bool Level_1;
+  public bool Level_2;
+  public float xsize;
+  public UnityEngine.Texture2D GunsAPP;
+  public float xoffset;
+  public float yoffset;
+  public UnityEngine.GameObject bulletspawn;
+  public zaltaNixGUN Weapon;
+  public zaltaNixGrenadeLauncher GreanadeLauncher;
+  public zaltaNixMissileLauncher MissileLauncher;
+
+  public virtual void Awake()
+  {
+    this.sWidth = UnityEngine.Screen.width;
+    this.halfwidth = (float)(UnityEngine.Screen.width / 2 - 10);
+    this.halfheigth = (float)(UnityEngine.Screen.height / 4);
+    this.guiRatio = this.sWidth / 1920;
+    this.GUIsF = new UnityEngine.Vector3(this.guiRatio, this.guiRatio, (float)1);
+    // These override any inspector values for the menu button offset.
+    this.xoffset = 4f;
+    this.yoffset = 10f;
+  }
+
+  public virtual void Start()
+  {
+    this.pauseEnabled = false;
+    UnityEngine.Time.timeScale = (float)1;
+    UnityEngine.AudioListener.volume = (float)1;
+    this.bulletspawn = UnityEngine.GameObject.Find("BULLET SPAWN");
+    this.bulletspawn = UnityEngine.GameObject.Find("BULLET SPAWN");
+    this.Weapon = ((zaltaNixGUN)this.bulletspawn.GetComponent("zaltaNixGUN"));
+    this.GreanadeLauncher = ((zaltaNixGrenadeLauncher)this.bulletspawn.GetComponent("zaltaNixGrenadeLauncher"));
+    this.MissileLauncher = ((zaltaNixMissileLauncher)this.bulletspawn.GetComponent("zaltaNixMissileLauncher"));
+  }
+
+  public virtual void level_1_enabled()
+  {
+    this.Level_1 = true;
+    this.Level_2 = false;
+  }
+
+  public virtual void level_2_enabled()
+  {
+    this.Level_2 = true;
+    this.Level_1 = false;
+  }
+
+  public virtual void OnGUI()
+  {
+    bool toggle = true;
+    UnityEngine.GUI.skin = this.guiSkin;
+    UnityEngine.GameObject gameAndObjectManager = UnityEngine.GameObject.FindGameObjectWithTag("MANAGER");
+    // Unlike the customize screen, the ad request here comes after the pause toggle, on both
+    // pausing and resuming.
+    if (UnityEngine.GUI.Button(new UnityEngine.Rect(UnityEngine.Screen.width / 2 - this.xoffset * this.GUIsF.x, this.yoffset * this.GUIsF.y, 128 * this.GUIsF.x, 128 * this.GUIsF.x), this.btnMenuTexture))
+    {
+      if (this.pauseEnabled == toggle)
+      {
+        this.pauseEnabled = false;
+        UnityEngine.Time.timeScale = (float)1;
+        UnityEngine.AudioListener.volume = (float)1;
+      }
+      else
+      {
+        if (!this.pauseEnabled)
+        {
+          this.pauseEnabled = true;
+          UnityEngine.AudioListener.volume = (float)0;
+          UnityEngine.Time.timeScale = (float)0;
+        }
+      }
+
+      if ((bool)UnityEngine.GameObject.Find("QualatraVideoAds"))
+      {
+        UnityEngine.GameObject.Find("QualatraVideoAds").SendMessage("QualatraShowVideoAdTimed", this.gameObject);
+      }
+    }
+
+    if (UnityEngine.GUI.Button(new UnityEngine.Rect(UnityEngine.Screen.width - 650 * this.GUIsF.x, UnityEngine.Screen.height - 270 * this.GUIsF.y, 300 * this.GUIsF.x, 128 * this.GUIsF.x), string.Empty) && !this.pauseEnabled)
+    {
+      if (this.Weapon != (UnityEngine.Object)null)
+      {
+        this.Weapon.Reload();
+      }
+
+      if (this.GreanadeLauncher != (UnityEngine.Object)null)
+      {
+        this.GreanadeLauncher.Reload();
+      }
+
+      if (this.MissileLauncher != (UnityEngine.Object)null)
+      {
+        this.MissileLauncher.Reload();
+      }
+    }
+
+    if (this.pauseEnabled == toggle)
+    {
+      if (this.Level_1)
+      {
+        // Calling this inside the Level_1 branch clears Level_2, so the Level_2 panel below is
+        // never also drawn in the same frame. If neither flag is set, pausing draws no panel and
+        // only the top button resumes.
+        this.level_1_enabled();
+        UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(UnityEngine.Screen.width / 2 - 530 * this.GUIsF.x, UnityEngine.Screen.height / 2 - 150 * this.GUIsF.x, 530 * this.GUIsF.x * 2, 150 * this.GUIsF.x * 2), this.panel_L1);
+        // Right button goes to customize, centre plays the movie, left switches to the other
+        // range.
+        if (UnityEngine.GUI.Button(new UnityEngine.Rect(UnityEngine.Screen.width / 2 - this.xsize * this.GUIsF.x + this.xdistance * this.GUIsF.x, UnityEngine.Screen.height / 2 - 134 * this.GUIsF.x, this.xsize * this.GUIsF.x * 2, 145 * this.GUIsF.x * 2), string.Empty))
+        {
+          gameAndObjectManager.SendMessage("customize", this.gameObject, UnityEngine.SendMessageOptions.DontRequireReceiver);
+          this.pauseEnabled = false;
+          UnityEngine.Time.timeScale = (float)1;
+          UnityEngine.AudioListener.volume = (float)1;
+          if ((bool)UnityEngine.GameObject.Find("QualatraVideoAds"))
+          {
+            UnityEngine.GameObject.Find("QualatraVideoAds").SendMessage("QualatraShowVideoAdTimed", this.gameObject);
+          }
+        }
+
+        if (UnityEngine.GUI.Button(new UnityEngine.Rect(UnityEngine.Screen.width / 2 - this.xsize * this.GUIsF.x, UnityEngine.Screen.height / 2 - 134 * this.GUIsF.x, this.xsize * this.GUIsF.x * 2, 145 * this.GUIsF.x * 2), string.Empty))
+        {
+          gameAndObjectManager.SendMessage("PlayMovie", this.gameObject, UnityEngine.SendMessageOptions.DontRequireReceiver);
+          this.pauseEnabled = false;
+          UnityEngine.Time.timeScale = (float)1;
+          UnityEngine.AudioListener.volume = (float)1;
+          if ((bool)UnityEngine.GameObject.Find("QualatraVideoAds"))
+          {
+            UnityEngine.GameObject.Find("QualatraVideoAds").SendMessage("QualatraShowVideoAdTimed", this.gameObject);
+          }
+        }
+
+        if (UnityEngine.GUI.Button(new UnityEngine.Rect(UnityEngine.Screen.width / 2 - this.xsize * this.GUIsF.x - this.xdistance * this.GUIsF.x, UnityEngine.Screen.height / 2 - 134 * this.GUIsF.x, this.xsize * this.GUIsF.x * 2, 145 * this.GUIsF.x * 2), string.Empty))
+        {
+          gameAndObjectManager.SendMessage("shootingrange_2", this.gameObject, UnityEngine.SendMessageOptions.DontRequireReceiver);
+          this.pauseEnabled = false;
+          UnityEngine.Time.timeScale = (float)1;
+          UnityEngine.AudioListener.volume = (float)1;
+          if ((bool)UnityEngine.GameObject.Find("QualatraVideoAds"))
+          {
+            UnityEngine.GameObject.Find("QualatraVideoAds").SendMessage("QualatraShowVideoAdTimed", this.gameObject);
+          }
+        }
+      }
+
+      if (this.Level_2)
+      {
+        this.level_2_enabled();
+        UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(UnityEngine.Screen.width / 2 - 530 * this.GUIsF.x, UnityEngine.Screen.height / 2 - 150 * this.GUIsF.x, 530 * this.GUIsF.x * 2, 150 * this.GUIsF.x * 2), this.panel_L2);
+        if (UnityEngine.GUI.Button(new UnityEngine.Rect(UnityEngine.Screen.width / 2 - this.xsize * this.GUIsF.x + this.xdistance * this.GUIsF.x, UnityEngine.Screen.height / 2 - 134 * this.GUIsF.x, this.xsize * this.GUIsF.x * 2, 145 * this.GUIsF.x * 2), string.Empty))
+        {
+          gameAndObjectManager.SendMessage("customize", this.gameObject, UnityEngine.SendMessageOptions.DontRequireReceiver);
+          this.pauseEnabled = false;
+          UnityEngine.Time.timeScale = (float)1;
+          UnityEngine.AudioListener.volume = (float)1;
+          if ((bool)UnityEngine.GameObject.Find("QualatraVideoAds"))
+          {
+            UnityEngine.GameObject.Find("QualatraVideoAds").SendMessage("QualatraShowVideoAdTimed", this.gameObject);
+          }
+        }
+
+        if (UnityEngine.GUI.Button(new UnityEngine.Rect(UnityEngine.Screen.width / 2 - this.xsize * this.GUIsF.x, UnityEngine.Screen.height / 2 - 134 * this.GUIsF.x, this.xsize * this.GUIsF.x * 2, 145 * this.GUIsF.x * 2), string.Empty))
+        {
+          gameAndObjectManager.SendMessage("PlayMovie", this.gameObject, UnityEngine.SendMessageOptions.DontRequireReceiver);
+          this.pauseEnabled = false;
+          UnityEngine.Time.timeScale = (float)1;
+          UnityEngine.AudioListener.volume = (float)1;
+          if ((bool)UnityEngine.GameObject.Find("QualatraVideoAds"))
+          {
+            UnityEngine.GameObject.Find("QualatraVideoAds").SendMessage("QualatraShowVideoAdTimed", this.gameObject);
+          }
+        }
+
+        if (UnityEngine.GUI.Button(new UnityEngine.Rect(UnityEngine.Screen.width / 2 - this.xsize * this.GUIsF.x - this.xdistance * this.GUIsF.x, UnityEngine.Screen.height / 2 - 134 * this.GUIsF.x, this.xsize * this.GUIsF.x * 2, 145 * this.GUIsF.x * 2), string.Empty))
+        {
+          gameAndObjectManager.SendMessage("shootingrange_1", this.gameObject, UnityEngine.SendMessageOptions.DontRequireReceiver);
+          this.pauseEnabled = false;
+          UnityEngine.Time.timeScale = (float)1;
+          UnityEngine.AudioListener.volume = (float)1;
+          if ((bool)UnityEngine.GameObject.Find("QualatraVideoAds"))
+          {
+            UnityEngine.GameObject.Find("QualatraVideoAds").SendMessage("QualatraShowVideoAdTimed", this.gameObject);
+          }
+        }
+      }
+    }
+  }
+} // class Controls_Shooting_Range
+
+// Enables camera with shooting range lvl;
+
+[System.SerializableAttribute()]
+public class Enable_Shootingcam : UnityEngine.MonoBehaviour
+{
+  public UnityEngine.GameObject cam;
+
+  public virtual void Start()
+  {
+    // The camera starts inactive. GetComponent in L1 and L2 still finds components on an inactive
+    // object.
+    this.cam.SetActiveRecursively(false);
+  }
+
+  public virtual void shooting_enabled()
+  {
+    this.cam.SetActiveRecursively(true);
+  }
+
+  public virtual void shooting_disabled()
+  {
+    this.cam.SetActiveRecursively(false);
+  }
+
+  public virtual void L1()
+  {
+    // The cam object must carry a Controls_Shooting_Range, or the call below throws.
+    Controls_Shooting_Range controlsShootingRange = (Controls_Shooting_Range)this.cam.GetComponent(typeof(Controls_Shooting_Range));
+    controlsShootingRange.level_1_enabled();
+  }
+
+  public virtual void L2()
+  {
+    Controls_Shooting_Range controlsShootingRange = (Controls_Shooting_Range)this.cam.GetComponent(typeof(Controls_Shooting_Range));
+    controlsShootingRange.level_2_enabled();
+  }
+} // class Enable_Shootingcam
+
+//one, explosion script
+[System.SerializableAttribute()]
+public class Explosive : UnityEngine.MonoBehaviour
+{
+  public UnityEngine.AudioClip explosion_SFX;
+  public UnityEngine.Transform explosionPrefab;
+  public float force = 10f;
+  public float damage = 100f;
+  public float radius = 3f;
+  public float power = 50f;
+
+  public virtual void OnCollisionEnter(UnityEngine.Collision collision)
+  {
+    // contacts[0] requires at least one contact point.
+    UnityEngine.ContactPoint collcontact = collision.contacts[0];
+    UnityEngine.Vector3 Spawnpos = this.transform.position;
+    // The sphere is centred on the projectile's own position, while the effect spawns at the
+    // contact point. The projectile's own collider can be inside it.
+    UnityEngine.Collider[] colliders = UnityEngine.Physics.OverlapSphere(Spawnpos, this.radius);
+    // This turns the effect's up axis to the surface normal, so it faces out of the wall or floor
+    // that was hit.
+    UnityEngine.Quaternion spawnRotation = UnityEngine.Quaternion.FromToRotation(UnityEngine.Vector3.up, collcontact.normal);
+    UnityEngine.Vector3 spawnPosition = collcontact.point;
+    UnityEngine.Object.Instantiate(this.explosionPrefab, spawnPosition, spawnRotation);
+    ((UnityEngine.AudioSource)this.GetComponent<UnityEngine.AudioSource>()).PlayOneShot(this.explosion_SFX);
+    // A body with several colliders in range gets force and damage once per collider. Damage is
+    // the full amount at any distance.
+    foreach (UnityEngine.Collider collider in colliders)
+    {
+      // This skips entries that Unity reports as destroyed.
+      if (!(bool)collider)
+      {
+        continue;
+      }
+
+      if ((bool)((UnityEngine.Component)collider).GetComponent<UnityEngine.Rigidbody>())
+      {
+        ((UnityEngine.Component)((UnityEngine.Component)collider).GetComponent<UnityEngine.Collider>()).GetComponent<UnityEngine.Rigidbody>().AddExplosionForce(this.power, Spawnpos, this.radius, 0);
+      }
+
+      ((UnityEngine.Component)((UnityEngine.Component)collider).GetComponent<UnityEngine.Collider>()).SendMessageUpwards("ApplyDamage", this.damage, UnityEngine.SendMessageOptions.DontRequireReceiver);
+    }
+
+    UnityEngine.Object.Destroy(this.gameObject);
+  }
+} // class Explosive
+
+//two, weapon ammo
+[System.SerializableAttribute()]
+public class RocketLauncher : UnityEngine.MonoBehaviour
+{
+  public float guiRatioy;
+  public float guiRatiox;
+  public float sWidth;
+  public float sHeigth;
+  public UnityEngine.Vector3 GUIsF;
+  public UnityEngine.GUISkin SKIN;
+  public float xfactor;
+  public float yfactor;
+  public float xposition;
+  public float yposition;
+  public float xdistance;
+  public float ydistance;
+  public float xspace;
+  public int xdistancefact;
+  public int ydistancefact;
+  public float buttonxsize;
+  public float buttonysize;
+  public UnityEngine.GUISkin ShootbuttonSKIN;
+  public UnityEngine.Texture BulletTexture;
+  public int posX;
+  public int posY;
+  public int posXBG;
+  public int Shootbuttonxpos;
+  public int Shootbuttonypos;
+  public int Shootbuttonxsize;
+  public int Shootbuttonysize;
+  public int Reloadbuttonxpos;
+  public int Reloadbuttonypos;
+  public int Reloadbuttonxsize;
+  public int Reloadbuttonysize;
+  private int maxbullet;
+  private int bulletCount;
+  private int Ammo;
+  public float rocketWidth;
+  public UnityEngine.Transform Missile;
+  public UnityEngine.Transform MissileSlot1;
+  public UnityEngine.Transform MissileSlot2;
+  public UnityEngine.Transform MissileSlot3;
+  public UnityEngine.Transform MissileSlot4;
+  public UnityEngine.Light muzzleFlashLight;
+  public UnityEngine.AudioClip fireSound;
+  public UnityEngine.AudioClip reloadSound;
+  public UnityEngine.AudioClip emty_ammo;
+  public UnityEngine.Transform Weapon;
+  public float delay;
+  private float timer;
+  public float tiltAngleX;
+  public float tiltAngleY;
+  public float smooth;
+
+  public RocketLauncher()
+  {
+    float a = 550f;
+    float b = 110f;
+    float c = 544f;
+    this.posX = (int)a;
+    this.posY = (int)b;
+    this.posXBG = (int)c;
+    this.maxbullet = 20;
+    this.bulletCount = 4;
+    this.Ammo = 4;
+    this.rocketWidth = 12.5f;
+    this.delay = 0.5f;
+    this.tiltAngleX = 60f;
+    this.tiltAngleY = 30f;
+    this.smooth = 2f;
+  }
+
+  public virtual void Awake()
+  {
+    this.sWidth = UnityEngine.Screen.width;
+    this.xposition = this.sWidth / 12;
+    this.sHeigth = UnityEngine.Screen.height;
+    // xfactor, yfactor and both distance factors are divisors and need non-zero values in the
+    // inspector. At 0 the float division gives infinity.
+    this.buttonxsize = this.sWidth / this.xfactor;
+    this.buttonysize = this.sWidth / this.yfactor;
+    this.xdistance = this.sWidth / this.xdistancefact;
+    this.ydistance = this.sHeigth / this.ydistancefact;
+    this.guiRatioy = this.sWidth / 1920;
+    this.guiRatiox = this.sHeigth / 1080;
+    // GUIsF.x holds the height ratio and GUIsF.y the width ratio, as the two names are assigned
+    // above; OnGUI scales with GUIsF.x. At 1920x1080 both are 1.
+    this.GUIsF = new UnityEngine.Vector3(this.guiRatiox, this.guiRatioy, (float)1);
+  }
+
+  public virtual void Start()
+  {
+    this.timer = UnityEngine.Time.time + this.delay;
+    // This overrides the constructor's 20 with the number of icons that fit across the strip
+    // texture, truncated. A 256 px texture gives 256 / 12.5 = 20.48, so 20.
+    this.maxbullet = (int)(this.BulletTexture.width / this.rocketWidth);
+    this.bulletCount = 4;
+    this.Ammo = 4;
+  }
+
+  public virtual void OnGUI()
+  {
+    // The group's width, bulletCount * rocketWidth, clips the ammo strip drawn inside it, so only
+    // bulletCount icons show. With 4 rounds at scale 1 that is 50 px of the 256 px strip.
+    UnityEngine.GUI.BeginGroup(new UnityEngine.Rect(133 * this.GUIsF.x, UnityEngine.Screen.height - 100 * this.GUIsF.x, this.bulletCount * this.rocketWidth * this.GUIsF.x, 61 * this.GUIsF.x));
+    UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(((float)(0)), ((float)(0)), 256 * this.GUIsF.x, 61 * this.GUIsF.x), this.BulletTexture);
+    UnityEngine.GUI.EndGroup();
+  }
+
+  public virtual void Update()
+  {
+    // Each frame needs objects tagged WEAPON, FIRE_Control, VIEW_Control and RELOAD_Control. The
+    // three controls must each carry a Joystick.
+    UnityEngine.Transform weaponTransform = UnityEngine.GameObject.FindGameObjectWithTag("WEAPON").transform;
+    UnityEngine.GameObject tempObjj = UnityEngine.GameObject.FindGameObjectWithTag("FIRE_Control");
+    UnityEngine.GameObject tempObjj2 = UnityEngine.GameObject.FindGameObjectWithTag("VIEW_Control");
+    UnityEngine.GameObject tempObjj3 = UnityEngine.GameObject.FindGameObjectWithTag("RELOAD_Control");
+    Joystick joystick1 = (Joystick)tempObjj.GetComponent(typeof(Joystick));
+    Joystick joystick2 = (Joystick)tempObjj2.GetComponent(typeof(Joystick));
+    Joystick joystick3 = (Joystick)tempObjj3.GetComponent(typeof(Joystick));
+    // The x value feeds the Euler y argument, so it turns the weapon sideways. A stick at (1, 1)
+    // gives yaw 60 and pitch -15.
+    float tiltAroundZ = joystick2.position.x * this.tiltAngleX;
+    float tiltAroundX = -joystick2.position.y / 2 * this.tiltAngleY;
+    UnityEngine.Quaternion target = UnityEngine.Quaternion.Euler(tiltAroundX, tiltAroundZ, 0);
+    // Slerp by deltaTime * smooth eases toward the target. At 60 fps each frame closes about 3% of
+    // the remaining angle.
+    weaponTransform.rotation = UnityEngine.Quaternion.Slerp(weaponTransform.rotation, target, UnityEngine.Time.deltaTime * this.smooth);
+    if (joystick1.tapCount >= 1)
+    {
+      // bulletCount picks the spawn slot: 4 uses slot 1 down to 1 using slot 4.
+      if (this.bulletCount == 4)
+      {
+        // This fires only once Time.time is past timer. With delay 0.5, holding the stick fires at
+        // most twice a second.
+        if (!(this.timer >= UnityEngine.Time.time))
+        {
+          this.timer = UnityEngine.Time.time + this.delay;
+          this.Ammo--;
+          UnityEngine.Object.Instantiate(this.Missile, this.MissileSlot1.transform.position, this.MissileSlot1.transform.rotation);
+          this.EnableMuzzleFlashLight();
+          // The flash light is switched off 0.05 s later in scaled time.
+          this.Invoke("DisableMuzzleFlashLight", 0.05f);
+          ((UnityEngine.AudioSource)this.GetComponent<UnityEngine.AudioSource>()).PlayOneShot(this.fireSound);
+        }
+      }
+      else
+      {
+        if (this.bulletCount == 3)
+        {
+          if (!(this.timer >= UnityEngine.Time.time))
+          {
+            this.timer = UnityEngine.Time.time + this.delay;
+            this.Ammo--;
+            UnityEngine.Object.Instantiate(this.Missile, this.MissileSlot2.transform.position, this.MissileSlot2.transform.rotation);
+            this.EnableMuzzleFlashLight();
+            this.Invoke("DisableMuzzleFlashLight", 0.05f);
+            ((UnityEngine.AudioSource)this.GetComponent<UnityEngine.AudioSource>()).PlayOneShot(this.fireSound);
+          }
+        }
+        else
+        {
+          if (this.bulletCount == 2)
+          {
+            if (!(this.timer >= UnityEngine.Time.time))
+            {
+              this.timer = UnityEngine.Time.time + this.delay;
+              this.Ammo--;
+              UnityEngine.Object.Instantiate(this.Missile, this.MissileSlot3.transform.position, this.MissileSlot3.transform.rotation);
+              this.EnableMuzzleFlashLight();
+              this.Invoke("DisableMuzzleFlashLight", 0.05f);
+              ((UnityEngine.AudioSource)this.GetComponent<UnityEngine.AudioSource>()).PlayOneShot(this.fireSound);
+            }
+          }
+          else
+          {
+            if (this.bulletCount == 1)
+            {
+              if (!(this.timer >= UnityEngine.Time.time))
+              {
+                this.timer = UnityEngine.Time.time + this.delay;
+                this.Ammo--;
+                UnityEngine.Object.Instantiate(this.Missile, this.MissileSlot4.transform.position, this.MissileSlot4.transform.rotation);
+                this.EnableMuzzleFlashLight();
+                this.Invoke("DisableMuzzleFlashLight", 0.05f);
+                ((UnityEngine.AudioSource)this.GetComponent<UnityEngine.AudioSource>()).PlayOneShot(this.fireSound);
+              }
+            }
+            else
+            {
+              if (this.bulletCount <= 0)
+              {
+                if (!(this.timer >= UnityEngine.Time.time))
+                {
+                  // The empty click is rate-limited by the same timer as firing.
+                  this.timer = UnityEngine.Time.time + this.delay;
+                  ((UnityEngine.AudioSource)this.GetComponent<UnityEngine.AudioSource>()).PlayOneShot(this.emty_ammo);
+                }
+              }
+            }
+          }
+        }
+      }
+    }
+
+    if (joystick3.tapCount >= 1)
+    {
+      this.Reload();
+    }
+  }
+
+  public virtual void EnableMuzzleFlashLight()
+  {
+    ((UnityEngine.Behaviour)this.muzzleFlashLight).enabled = true;
+  }
+
+  public virtual void DisableMuzzleFlashLight()
+  {
+    ((UnityEngine.Behaviour)this.muzzleFlashLight).enabled = false;
+  }
+
+  public virtual void Reload()
+  {
+    ((UnityEngine.AudioSource)this.GetComponent<UnityEngine.AudioSource>()).PlayOneShot(this.reloadSound);
+    // Reload sets Ammo to 8, while Start sets it to 4. bulletCount, which picks the slot and the
+    // icon count, is left unchanged.
+    this.Ammo = 8;
+  }
+} // class RocketLauncher
