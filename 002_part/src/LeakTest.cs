@@ -162,6 +162,7 @@ public class Controls_Customize : UnityEngine.MonoBehaviour
     // action is blocked.
     if (UnityEngine.GUI.Button(new UnityEngine.Rect(UnityEngine.Screen.width - 650 * this.GUIsF.x, UnityEngine.Screen.height - 270 * this.GUIsF.y, 300 * this.GUIsF.x, 128 * this.GUIsF.x), string.Empty) && !this.pauseEnabled)
     {
+      this.SetWeapon();
       // Each launcher is optional, so only the components found on the spawn object are reloaded.
       if (this.Weapon != (UnityEngine.Object)null)
       {

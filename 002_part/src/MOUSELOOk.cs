@@ -1,6 +1,8 @@
 using System;
 using UnityEngine;
 
+public enum RotationAxes { MouseXAndY, MouseX, MouseY }
+
 [Serializable]
 [AddComponentMenu("Camera-Control/Mouse Look")]
 public class MOUSELOOk : MonoBehaviour
