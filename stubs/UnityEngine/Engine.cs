@@ -59,7 +59,7 @@ namespace UnityEngine
         internal static void LoadLevel(int index)
         {
             if (inFrame) { pendingLevel = index; return; }
-            foreach (GameObject o in scene) Kill(o);
+            foreach (GameObject o in scene.ToList()) Kill(o);
             scene.Clear();
             doomed.Clear();
             routines.Clear();

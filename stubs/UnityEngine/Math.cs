@@ -70,7 +70,7 @@ namespace UnityEngine
 
         static float Wrap(double radians)
         {
-            double d = radians * 180 / Math.PI % 360;
+            double d = Math.Round(radians * 180 / Math.PI, 4) % 360;
             return (float)(d < 0 ? d + 360 : d);
         }
 
