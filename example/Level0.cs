@@ -167,7 +167,7 @@ public static class Level0
     {
         GameObject weapon = Obj(name, "WEAPON");
         GameObject cam = Obj("ShootingCam", null, weapon);
-        cam.activeSelf = false;
+        cam.SetActive(false);
         Controls_Shooting_Range range = cam.AddComponent<Controls_Shooting_Range>();
         range.guiSkin = skin;
         range.btnMenuTexture = Tex("menu", 128, 128);

@@ -93,8 +93,8 @@ namespace UnityEngine
         public static int processorCount { get { return Engine.ProcessorCount ?? Environment.ProcessorCount; } }
     }
 
-    public enum FullScreenMovieControlMode { Full, Minimal, CancelOnInput, Hidden }
-    public enum FullScreenMovieScalingMode { None, AspectFit, AspectFill, Fill }
+    public enum FullScreenMovieControlMode { CancelOnInput, Hidden }
+    public enum FullScreenMovieScalingMode { Fill }
 
     /// <summary>The device's movie player: movies are not shown here, their names go to the log.</summary>
     public static class Handheld

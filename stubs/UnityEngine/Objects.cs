@@ -41,7 +41,7 @@ namespace UnityEngine
     {
         internal readonly List<Component> components = new List<Component>();
         internal bool inScene;
-        public bool activeSelf = true;
+        public bool activeSelf { get; internal set; } = true;
         public string tag = "Untagged";
         public Transform transform { get; private set; }
 
@@ -135,7 +135,6 @@ namespace UnityEngine
 
         public T GetComponent<T>() where T : Component { return owner.GetComponent<T>(); }
         public Component GetComponent(Type type) { return owner.GetComponent(type); }
-        public Component GetComponent(string type) { return owner.GetComponent(type); }
 
         public void SendMessageUpwards(string methodName, object value, SendMessageOptions options)
         {

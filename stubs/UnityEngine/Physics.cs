@@ -20,13 +20,12 @@ namespace UnityEngine
 
     public class Rigidbody : Component
     {
-        /// <summary>The length of Unity's fixed physics step, over which a force acts.</summary>
+        /// <summary>The length of Unity's fixed physics step, over which a force acts on a body of mass 1.</summary>
         const float step = 0.02f;
         public Vector3 velocity;
-        public float mass = 1;
         public bool freezeRotation;
 
-        public void AddForceAtPosition(Vector3 force, Vector3 position) { velocity = velocity + force * (step / mass); }
+        public void AddForceAtPosition(Vector3 force, Vector3 position) { velocity = velocity + force * step; }
 
         /// <summary>The push falls off from full at the centre to none at the radius.</summary>
         public void AddExplosionForce(float explosionForce, Vector3 explosionPosition, float explosionRadius, float upwardsModifier)
@@ -35,7 +34,7 @@ namespace UnityEngine
             float distance = away.magnitude;
             if (distance > explosionRadius) return;
             Vector3 direction = distance > 0 ? away / distance : Vector3.up;
-            velocity = velocity + direction * (explosionForce * (1 - distance / explosionRadius) * step / mass);
+            velocity = velocity + direction * (explosionForce * (1 - distance / explosionRadius) * step);
         }
     }
 
