@@ -117,8 +117,11 @@ public class FlowTests
     public void RangeMenuShowsThePanelOfTheCurrentLevelAndSwitchesRanges()
     {
         Play g = new Play();
-        g.Range("M4", 1);
-        g.Do(RangeMenu);
+        g.Range("FN2000", 1);
+        g.Do("wait 1");
+        Assert.Contains("sound: reload", g.Do(Reload));
+        g.Do("wait 1", RangeMenu);
+        Assert.DoesNotContain("sound: reload", g.Do(Reload));
         Assert.Equal(0, Time.timeScale);
         Assert.True(Shown("panel_L1") && !Shown("panel_L2"));
         string log = g.Do(Left, "wait 0.1");
