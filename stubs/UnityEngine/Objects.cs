@@ -53,8 +53,6 @@ namespace UnityEngine
             Engine.Add(this);
         }
 
-        internal override bool alive { get { return !destroyed; } }
-
         public bool activeInHierarchy
         {
             get { return activeSelf && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); }
