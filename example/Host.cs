@@ -61,8 +61,7 @@ public class Host
 
     static int FrameCount(float seconds)
     {
-        int fps = Application.targetFrameRate > 0 ? Application.targetFrameRate : 30;
-        return Math.Max(1, (int)Math.Round(seconds * fps));
+        return Math.Max(1, (int)Math.Round(seconds * Engine.FramesPerSecond));
     }
 
     void Frames(float seconds)

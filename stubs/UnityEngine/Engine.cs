@@ -85,12 +85,14 @@ namespace UnityEngine
                 }
         }
 
-        /// <summary>One frame of 1/targetFrameRate seconds (1/30 when unset), scaled by Time.timeScale.</summary>
+        /// <summary>Frames a second: targetFrameRate, or 30 when it is unset.</summary>
+        public static int FramesPerSecond { get { return Application.targetFrameRate > 0 ? Application.targetFrameRate : 30; } }
+
+        /// <summary>One frame of 1/FramesPerSecond seconds, scaled by Time.timeScale.</summary>
         public static void Frame()
         {
             inFrame = true;
-            int fps = Application.targetFrameRate > 0 ? Application.targetFrameRate : 30;
-            double dt = 1.0 / fps * Time.timeScale;
+            double dt = 1.0 / FramesPerSecond * Time.timeScale;
             Time.deltaTime = (float)dt;
             time += dt;
             Time.frameCount++;
