@@ -126,6 +126,7 @@ public static class Level0
         c.icon2 = Tex("icon2", 128, 128);
         c.icon3 = Tex("icon3", 128, 128);
         c.icon4 = Tex("icon4", 128, 128);
+        c.buttonanimation = c.icon1;
         c.panel = Tex("panel", 1060, 300);
         c.xsize = 150;
         c.xdistance = 350;
@@ -157,7 +158,7 @@ public static class Level0
         grenade.AddComponent<SphereCollider>().radius = 0.1f;
         grenade.AddComponent<AudioSource>();
         Explosive e = grenade.AddComponent<Explosive>();
-        e.explosion_SFX = Clip("explosion");
+        e.explosion_SFX = new AudioClip { name = "explosion", length = 2 };
         e.explosionPrefab = explosion.transform;
         return Engine.Prefab(grenade).transform;
     }

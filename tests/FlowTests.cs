@@ -50,8 +50,7 @@ public class FlowTests
             string icon = GUI.drawn.First().text;
             if (!icons.EndsWith(icon)) icons += icon;
         }
-        Assert.InRange(icons.IndexOf("icon2"), 1, icons.IndexOf("icon3"));
-        Assert.InRange(icons.IndexOf("icon3"), 1, icons.IndexOf("icon4"));
+        Assert.Equal("icon1icon2icon3icon4icon1", icons);
         Assert.Contains("ad: video ad requested by MenuCam", g.Do(CabinMenu));
         Assert.Equal(0, Time.timeScale);
         Assert.Equal(0, AudioListener.volume);

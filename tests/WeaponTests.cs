@@ -61,6 +61,7 @@ public class WeaponTests
         string log = g.Do("hold FirePad 7");
         Assert.Equal(12, Count(log, "created Grenade(Clone)"));
         Assert.Contains("sound: empty", log);
+        Assert.DoesNotContain("sound: empty", g.Do("wait 0.5"));
     }
 
     [Fact]
@@ -84,18 +85,25 @@ public class WeaponTests
     }
 
     [Fact]
-    public void RocketLauncherAimsWithHalfPitchFiresFromSlotOneAndReloads()
+    public void RocketLauncherAimsWithHalfPitchFiresFromEachSlotInTurnAndReloads()
     {
         Play g = new Play();
         g.Range("RPG-7", 1);
         g.Do("wait 1");
-        for (int i = 0; i < 2; i++)
+        foreach (float slotX in new[] { -0.3f, -0.1f, 0.1f, 0.3f })
         {
             Assert.Contains("sound: rocket", g.Do("hold FirePad 0.04"));
-            Near(-0.3f, Newest("Grenade(Clone)"));
+            Near(slotX, Newest("Grenade(Clone)"));
             g.Do("wait 0.5");
         }
+        Near(0, Drawn("bullets").width);
+        Assert.DoesNotContain("sound: rocket", g.Do("hold FirePad 0.2"));
+        g.Do("wait 0.5");
         Assert.Contains("sound: reload", g.Do("hold ReloadPad 0.04"));
+        Near(4 * 12.5f * Scale, Drawn("bullets").width);
+        g.Do("wait 0.5");
+        Assert.Contains("sound: rocket", g.Do("hold FirePad 0.04"));
+        Near(-0.3f, Newest("Grenade(Clone)"));
         g.Do("hold Joystick:0,1 3");
         Near(345, O("RPG-7(Clone)").transform.rotation.eulerAngles.x, 0.5f);
     }

@@ -11,7 +11,7 @@ public class AspectRatioScaler : MonoBehaviour
 		currentRatio = (float) Screen.width / Screen.height;
 	}
 
-	public  virtual void Main()
+	public  virtual void Start()
 	{
 		Vector3 scale = transform.localScale;
 		// Divides out the 4:3 width, so on a 16:9 screen the x scale becomes 0.75 of itself.

@@ -64,9 +64,9 @@ public class Controls_Customize : UnityEngine.MonoBehaviour
     float waitTime = 1f / this.framesPerSecond;
     if (!this.Pressed && !(UnityEngine.Time.time <= this.nextBlink))
     {
-      // nextBlink is set before the first wait, so runs started during the next BlinkRate seconds
-      // fall through to the else branch.
-      this.nextBlink = UnityEngine.Time.time + this.BlinkRate;
+      // nextBlink covers this run's five waits and BlinkRate after them, so runs started before
+      // then leave the icon to this one.
+      this.nextBlink = UnityEngine.Time.time + 5 * waitTime + this.BlinkRate;
       yield return new UnityEngine.WaitForSeconds(waitTime);
       this.buttonanimation = this.icon2;
       yield return new UnityEngine.WaitForSeconds(waitTime);
@@ -77,7 +77,7 @@ public class Controls_Customize : UnityEngine.MonoBehaviour
       this.buttonanimation = this.icon1;
       yield return new UnityEngine.WaitForSeconds(waitTime);
     }
-    else
+    else if (this.Pressed)
     {
       // Once Pressed is true, every run lands here and the button stays on icon1.
       this.buttonanimation = this.icon1;
@@ -505,7 +505,8 @@ public class Explosive : UnityEngine.MonoBehaviour
     UnityEngine.Quaternion spawnRotation = UnityEngine.Quaternion.FromToRotation(UnityEngine.Vector3.up, collcontact.normal);
     UnityEngine.Vector3 spawnPosition = collcontact.point;
     UnityEngine.Object.Instantiate(this.explosionPrefab, spawnPosition, spawnRotation);
-    ((UnityEngine.AudioSource)this.GetComponent<UnityEngine.AudioSource>()).PlayOneShot(this.explosion_SFX);
+    // The sound plays at the contact point from an object of its own, since this one is destroyed below.
+    UnityEngine.AudioSource.PlayClipAtPoint(this.explosion_SFX, spawnPosition);
     // A body with several colliders in range gets force and damage once per collider. Damage is
     // the full amount at any distance.
     foreach (UnityEngine.Collider collider in colliders)
@@ -667,6 +668,7 @@ public class RocketLauncher : UnityEngine.MonoBehaviour
         {
           this.timer = UnityEngine.Time.time + this.delay;
           this.Ammo--;
+          this.bulletCount--;
           UnityEngine.Object.Instantiate(this.Missile, this.MissileSlot1.transform.position, this.MissileSlot1.transform.rotation);
           this.EnableMuzzleFlashLight();
           // The flash light is switched off 0.05 s later in scaled time.
@@ -682,6 +684,7 @@ public class RocketLauncher : UnityEngine.MonoBehaviour
           {
             this.timer = UnityEngine.Time.time + this.delay;
             this.Ammo--;
+            this.bulletCount--;
             UnityEngine.Object.Instantiate(this.Missile, this.MissileSlot2.transform.position, this.MissileSlot2.transform.rotation);
             this.EnableMuzzleFlashLight();
             this.Invoke("DisableMuzzleFlashLight", 0.05f);
@@ -696,6 +699,7 @@ public class RocketLauncher : UnityEngine.MonoBehaviour
             {
               this.timer = UnityEngine.Time.time + this.delay;
               this.Ammo--;
+              this.bulletCount--;
               UnityEngine.Object.Instantiate(this.Missile, this.MissileSlot3.transform.position, this.MissileSlot3.transform.rotation);
               this.EnableMuzzleFlashLight();
               this.Invoke("DisableMuzzleFlashLight", 0.05f);
@@ -710,6 +714,7 @@ public class RocketLauncher : UnityEngine.MonoBehaviour
               {
                 this.timer = UnityEngine.Time.time + this.delay;
                 this.Ammo--;
+                this.bulletCount--;
                 UnityEngine.Object.Instantiate(this.Missile, this.MissileSlot4.transform.position, this.MissileSlot4.transform.rotation);
                 this.EnableMuzzleFlashLight();
                 this.Invoke("DisableMuzzleFlashLight", 0.05f);
@@ -753,7 +758,8 @@ public class RocketLauncher : UnityEngine.MonoBehaviour
   {
     ((UnityEngine.AudioSource)this.GetComponent<UnityEngine.AudioSource>()).PlayOneShot(this.reloadSound);
     // Reload sets Ammo to 8, while Start sets it to 4. bulletCount, which picks the slot and the
-    // icon count, is left unchanged.
+    // icon count, goes back to 4.
     this.Ammo = 8;
+    this.bulletCount = 4;
   }
 } // class RocketLauncher

@@ -187,11 +187,6 @@ if(hit.collider.gameObject.CompareTag ("METAL"))
 				hitParticles.Emit();
 			}
 
-			EnableMuzzleFlashLight();
-			// The flash stays on for 0.05 s, one fireRate step at default settings.
-			Invoke("DisableMuzzleFlashLight",0.05f);
-			
-			GetComponent<AudioSource>().PlayOneShot(fireSound);
 			// DontRequireReceiver lets the ray hit scenery that has no ApplyDamage handler.
 			hit.collider.SendMessageUpwards("ApplyDamage",damage,SendMessageOptions.DontRequireReceiver);
 		}
@@ -201,6 +196,7 @@ if(hit.collider.gameObject.CompareTag ("METAL"))
 			bulletCount--;
 		
 		EnableMuzzleFlashLight();
+		// The flash stays on for 0.05 s, one fireRate step at default settings.
 		Invoke("DisableMuzzleFlashLight",0.05f);
 		
 		GetComponent<AudioSource>().PlayOneShot(fireSound);

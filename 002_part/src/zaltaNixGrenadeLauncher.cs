@@ -140,7 +140,7 @@ Joystick Reloadpadtouch = (Joystick)reloadpad.GetComponent(typeof(Joystick));
 		  
 		  }
 		  else
-		  if(bulletCount < 1)
+		  if(Joystickfire.tapCount >= 1 && bulletCount < 1)
 		  GetComponent<AudioSource>().PlayOneShot(emty_ammo);
 
 		 // Reload shares the timer with firing, so a reload also holds off the next shot for delay

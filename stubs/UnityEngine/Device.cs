@@ -122,7 +122,11 @@ namespace UnityEngine
         public Texture2D(int width, int height) { this.width = width; this.height = height; }
     }
 
-    public class AudioClip : Object { }
+    public class AudioClip : Object
+    {
+        /// <summary>Seconds the clip plays (Unity reads it from the file; a placeholder is given it).</summary>
+        public float length;
+    }
     public class Font : Object { }
     public class GUISkin : Object { }
 
@@ -131,10 +135,31 @@ namespace UnityEngine
         public static float volume = 1;
     }
 
-    /// <summary>Sounds are not played here: each one-shot writes its clip's name to the log.</summary>
+    /// <summary>
+    /// Sounds are not played here: each one-shot writes its clip's name to the log, and a source
+    /// destroyed before its clip's length has passed writes that the sound was cut off.
+    /// </summary>
     public class AudioSource : Behaviour
     {
-        public void PlayOneShot(AudioClip clip) { Engine.Log.Add("sound: " + (clip == null ? "(none)" : clip.name)); }
+        double until;
+        string playing;
+
+        public void PlayOneShot(AudioClip clip)
+        {
+            Engine.Log.Add("sound: " + (clip == null ? "(none)" : clip.name));
+            if (clip != null && Engine.time + clip.length > until) { until = Engine.time + clip.length; playing = clip.name; }
+        }
+
+        internal void Stop() { if (until > Engine.time + 1e-6) Engine.Log.Add("sound cut off: " + playing); }
+
+        /// <summary>As in Unity: a new object at the point plays the clip and goes when it has finished.</summary>
+        public static void PlayClipAtPoint(AudioClip clip, Vector3 position)
+        {
+            GameObject o = new GameObject("One shot audio");
+            o.transform.position = position;
+            o.AddComponent<AudioSource>().PlayOneShot(clip);
+            Engine.Destroy(o, clip.length);
+        }
     }
 
     public class Light : Behaviour { }

@@ -1,6 +1,6 @@
 // Stand-in for the Unity engine (UnityEngine), which cannot be had here: the player loop that the
 // host drives. It keeps the scene, loads levels from the builders the host registers, runs the
-// frames (Awake, Main, Start, Update, coroutines and Invokes, physics, OnGUI, deferred Destroy),
+// frames (Awake, Start, Update, coroutines and Invokes, physics, OnGUI, deferred Destroy),
 // delivers messages and keeps one log of what a player would see and hear.
 using System;
 using System.Collections;
@@ -21,6 +21,7 @@ namespace UnityEngine
         static readonly List<GameObject> doomed = new List<GameObject>();
         static readonly List<Coroutine> routines = new List<Coroutine>();
         static readonly List<Coroutine> invokes = new List<Coroutine>();
+        static readonly List<KeyValuePair<double, GameObject>> later = new List<KeyValuePair<double, GameObject>>();
         static int? pendingLevel;
         static bool loading, inFrame;
         internal static double time;
@@ -32,6 +33,7 @@ namespace UnityEngine
         {
             Screen.width = width;
             Screen.height = height;
+            scene.Clear();
             time = 0;
             Time.frameCount = 0;
             Time.deltaTime = 0;
@@ -64,6 +66,7 @@ namespace UnityEngine
             doomed.Clear();
             routines.Clear();
             invokes.Clear();
+            later.Clear();
             Log.Add("level " + index + " loaded");
             loading = true;
             try { levels[index](); }
@@ -71,7 +74,7 @@ namespace UnityEngine
             foreach (GameObject o in scene.Where(o => o.transform.parent == null).ToList()) Awaken(o);
         }
 
-        /// <summary>Awake, then Main, of every script not yet awake on the active objects of this tree.</summary>
+        /// <summary>Awake of every script not yet awake on the active objects of this tree.</summary>
         internal static void Awaken(GameObject root)
         {
             if (loading || !root.inScene) return;
@@ -81,7 +84,6 @@ namespace UnityEngine
                     if (mb.awoken || !mb.alive || !o.activeInHierarchy) continue;
                     mb.awoken = true;
                     Call(mb, "Awake");
-                    Call(mb, "Main");
                 }
         }
 
@@ -135,6 +137,7 @@ namespace UnityEngine
                 if (!c.owner.alive) invokes.Remove(c);
                 else if (Due(c)) { invokes.Remove(c); Call(c.owner, c.method); }
             }
+            foreach (KeyValuePair<double, GameObject> d in later.Where(d => time + 1e-6 >= d.Key).ToList()) { later.Remove(d); Destroy(d.Value); }
         }
 
         static bool Due(Coroutine c) { return Time.frameCount > c.frame && time + 1e-6 >= c.wakeAt; }
@@ -207,12 +210,20 @@ namespace UnityEngine
             if ((bool)o && o.inScene) doomed.Add(o);
         }
 
+        /// <summary>Destroys the object once this many seconds of scaled time have passed.</summary>
+        internal static void Destroy(GameObject o, float seconds)
+        {
+            if (seconds <= 0) Destroy(o);
+            else later.Add(new KeyValuePair<double, GameObject>(time + seconds, o));
+        }
+
         static void Kill(GameObject root)
         {
             foreach (GameObject o in root.Tree().ToList())
             {
                 o.destroyed = true;
                 foreach (Component c in o.components) c.destroyed = true;
+                foreach (AudioSource a in o.components.OfType<AudioSource>()) a.Stop();
                 scene.Remove(o);
             }
             root.transform.SetParent(null);
