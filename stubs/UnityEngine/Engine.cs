@@ -33,7 +33,7 @@ namespace UnityEngine
         {
             Screen.width = width;
             Screen.height = height;
-            scene.Clear();
+            foreach (GameObject o in scene.ToList()) Kill(o);
             time = 0;
             Time.frameCount = 0;
             Time.deltaTime = 0;
