@@ -10,6 +10,17 @@ public class WeaponTests
 
     static float Newest(string name) { return O(name).transform.position.x; }
 
+    /// <summary>Four shots, one per delay: each leaves from the next of slots 1 to 4.</summary>
+    static void FiresFromEachSlotInTurn(Play g, string fireSound)
+    {
+        foreach (float slotX in new[] { -0.3f, -0.1f, 0.1f, 0.3f })
+        {
+            Assert.Contains(fireSound, g.Do("hold FirePad 0.04"));
+            Near(slotX, Newest("Grenade(Clone)"));
+            g.Do("wait 0.5");
+        }
+    }
+
     [Fact]
     public void GunAimsFiresHitsRunsDryAndReloads()
     {
@@ -70,12 +81,7 @@ public class WeaponTests
         Play g = new Play();
         g.Range("Missile Launcher", 1);
         g.Do("wait 1");
-        foreach (float slotX in new[] { -0.3f, -0.1f, 0.1f, 0.3f })
-        {
-            Assert.Contains("sound: missile", g.Do("hold FirePad 0.04"));
-            Near(slotX, Newest("Grenade(Clone)"));
-            g.Do("wait 0.5");
-        }
+        FiresFromEachSlotInTurn(g, "sound: missile");
         string log = g.Do("hold FirePad 0.2");
         Assert.Equal(1, Count(log, "sound: empty"));
         Assert.DoesNotContain("sound: missile", log);
@@ -90,12 +96,7 @@ public class WeaponTests
         Play g = new Play();
         g.Range("RPG-7", 1);
         g.Do("wait 1");
-        foreach (float slotX in new[] { -0.3f, -0.1f, 0.1f, 0.3f })
-        {
-            Assert.Contains("sound: rocket", g.Do("hold FirePad 0.04"));
-            Near(slotX, Newest("Grenade(Clone)"));
-            g.Do("wait 0.5");
-        }
+        FiresFromEachSlotInTurn(g, "sound: rocket");
         Near(0, Drawn("bullets").width);
         Assert.DoesNotContain("sound: rocket", g.Do("hold FirePad 0.2"));
         g.Do("wait 0.5");
