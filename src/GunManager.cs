@@ -128,13 +128,13 @@ public class GunManager : MonoBehaviour {
 	/// Clears both LEVEL and METAL tagged objects, so leftovers from either range are removed.
 	/// </summary>
 	public void DestroyLevel(){
-		GameObject[] a = GameObject.FindGameObjectsWithTag("LEVEL");
-		foreach (GameObject go in a){	
-			Destroy(go);
+		GameObject[] levels = GameObject.FindGameObjectsWithTag("LEVEL");
+		foreach (GameObject level in levels){	
+			Destroy(level);
 		}		
-		GameObject[] b = GameObject.FindGameObjectsWithTag("METAL");
-		foreach (GameObject b1 in b){	
-			Destroy(b1);
+		GameObject[] metals = GameObject.FindGameObjectsWithTag("METAL");
+		foreach (GameObject metal in metals){	
+			Destroy(metal);
 		}
 	}
 	
@@ -186,9 +186,9 @@ public class GunManager : MonoBehaviour {
 		
 		// More than one core gets the HP prefab; single-core devices get the lighter LP one.
 		if(SystemInfo.processorCount > 1){
-			var temp = pool.Spawn(LEVEL_HP_1,LevelDOCK.transform.position, LevelDOCK.transform.rotation);
+			pool.Spawn(LEVEL_HP_1,LevelDOCK.transform.position, LevelDOCK.transform.rotation);
 		}else{
-			var temp1 = pool.Spawn(LEVEL_LP_1, LevelDOCK.transform.position, LevelDOCK.transform.rotation);
+			pool.Spawn(LEVEL_LP_1, LevelDOCK.transform.position, LevelDOCK.transform.rotation);
 		}
 	}
 	
@@ -199,9 +199,9 @@ public class GunManager : MonoBehaviour {
 		Weapon.SendMessage("L2", gameObject, SendMessageOptions.DontRequireReceiver);
 		
 		if(SystemInfo.processorCount > 1){
-			var temp = pool.Spawn(LEVEL_HP_2,LevelDOCK.transform.position, LevelDOCK.transform.rotation);
+			pool.Spawn(LEVEL_HP_2,LevelDOCK.transform.position, LevelDOCK.transform.rotation);
 		}else{
-			var temp1 = pool.Spawn(LEVEL_LP_2, LevelDOCK.transform.position, LevelDOCK.transform.rotation);
+			pool.Spawn(LEVEL_LP_2, LevelDOCK.transform.position, LevelDOCK.transform.rotation);
 		}
 	}
 
@@ -209,12 +209,10 @@ public class GunManager : MonoBehaviour {
 	/// Snaps the C_CAM tagged object to the camdock pose.
 	/// </summary>
 	public void CAMLOOK(){
-		Transform obj;
-		Transform dck;
-		obj = GameObject.FindGameObjectWithTag("C_CAM").transform;
-		dck = GameObject.FindGameObjectWithTag("camdock").transform;
-		obj.position = dck.position;
-		obj.rotation = dck.rotation;
+		Transform cam = GameObject.FindGameObjectWithTag("C_CAM").transform;
+		Transform dock = GameObject.FindGameObjectWithTag("camdock").transform;
+		cam.position = dock.position;
+		cam.rotation = dock.rotation;
 		
 	}
 }
