@@ -61,29 +61,21 @@ public class GUITexturePlacingFire : MonoBehaviour
 		guiRatiox = sHeigth / 1080;
 		GUIsF = new Vector3(guiRatiox, guiRatioy, 1);
 
-		float ResPOSX;
-		ResPOSX = Screen.width - 205 * GUIsF.x;
 		Rect pixInsh = GetComponent<GUITexture>().pixelInset;
-		pixInsh.x = ResPOSX;
+		pixInsh.x = Screen.width - 205 * GUIsF.x;
 		GetComponent<GUITexture>().pixelInset = pixInsh;
 
-		float ResPOSY;
-		ResPOSY = 185 * GUIsF.y;
 		Rect pixInsh1 = GetComponent<GUITexture>().pixelInset;
-		pixInsh1.y = ResPOSY;
+		pixInsh1.y = 185 * GUIsF.y;
 		GetComponent<GUITexture>().pixelInset = pixInsh1;
 
-		float ResPOSX2;
-		ResPOSX2 = 200f * GUIsF.x;
 		Rect pixInsh2 = GetComponent<GUITexture>().pixelInset;
-		pixInsh2.width = ResPOSX2;
+		pixInsh2.width = 200f * GUIsF.x;
 		GetComponent<GUITexture>().pixelInset = pixInsh2;
 
-		float ResPOSY2;
 		// Height also scales with GUIsF.x, so the image stays square.
-		ResPOSY2 = 200 * GUIsF.x;
 		Rect pixInsh3 = GetComponent<GUITexture>().pixelInset;
-		pixInsh3.height = ResPOSY2;
+		pixInsh3.height = 200 * GUIsF.x;
 		GetComponent<GUITexture>().pixelInset = pixInsh3;
 
 

@@ -59,30 +59,22 @@ public class GUITexturePlacingJoystick : MonoBehaviour
 		guiRatiox = sHeigth / 1080;
 		GUIsF = new Vector3(guiRatiox, guiRatioy, 1);
 
-		float ResPOSX;
 		// The x offset scales with GUIsF.y (width) while size scales with GUIsF.x (height). At
 		// 1280x720 both are 0.667: inset at 146.7, 146.7, size 133.3.
-		ResPOSX = 220f * GUIsF.y;
 		Rect pixInsh = GetComponent<GUITexture>().pixelInset;
-		pixInsh.x = ResPOSX;
+		pixInsh.x = 220f * GUIsF.y;
 		GetComponent<GUITexture>().pixelInset = pixInsh;
 
-		float ResPOSY;
-		ResPOSY = 220 * GUIsF.y;
 		Rect pixInsh1 = GetComponent<GUITexture>().pixelInset;
-		pixInsh1.y = ResPOSY;
+		pixInsh1.y = 220 * GUIsF.y;
 		GetComponent<GUITexture>().pixelInset = pixInsh1;
 
-		float ResPOSX2;
-		ResPOSX2 = 200f * GUIsF.x;
 		Rect pixInsh2 = GetComponent<GUITexture>().pixelInset;
-		pixInsh2.width = ResPOSX2;
+		pixInsh2.width = 200f * GUIsF.x;
 		GetComponent<GUITexture>().pixelInset = pixInsh2;
 
-		float ResPOSY2;
-		ResPOSY2 = 200f * GUIsF.x;
 		Rect pixInsh3 = GetComponent<GUITexture>().pixelInset;
-		pixInsh3.height = ResPOSY2;
+		pixInsh3.height = 200f * GUIsF.x;
 		GetComponent<GUITexture>().pixelInset = pixInsh3;
 	}
 

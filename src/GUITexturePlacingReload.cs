@@ -67,30 +67,22 @@ public class GUITexturePlacingReload : MonoBehaviour
 		guiRatiox = sHeigth / 1080;
 		GUIsF = new Vector3(guiRatiox, guiRatioy, 1);
 
-		float ResPOSX;
 		// Measured back from the right edge. With offsetx 300 at 1280x720, x is 1280-200=1080.
-		ResPOSX = Screen.width - offsetx * GUIsF.x;
 		Rect pixInsh = GetComponent<GUITexture>().pixelInset;
-		pixInsh.x = ResPOSX;
+		pixInsh.x = Screen.width - offsetx * GUIsF.x;
 		GetComponent<GUITexture>().pixelInset = pixInsh;
 
-		float ResPOSY;
-		ResPOSY = offsety * GUIsF.x;
 		Rect pixInsh1 = GetComponent<GUITexture>().pixelInset;
-		pixInsh1.y = ResPOSY;
+		pixInsh1.y = offsety * GUIsF.x;
 		GetComponent<GUITexture>().pixelInset = pixInsh1;
 
-		float ResPOSX2;
 		// Reference size 256x70; at 1280x720 it becomes 170.7x46.7. Height also uses GUIsF.x.
-		ResPOSX2 = 256f * GUIsF.x;
 		Rect pixInsh2 = GetComponent<GUITexture>().pixelInset;
-		pixInsh2.width = ResPOSX2;
+		pixInsh2.width = 256f * GUIsF.x;
 		GetComponent<GUITexture>().pixelInset = pixInsh2;
 
-		float ResPOSY2;
-		ResPOSY2 = 70 * GUIsF.x;
 		Rect pixInsh3 = GetComponent<GUITexture>().pixelInset;
-		pixInsh3.height = ResPOSY2;
+		pixInsh3.height = 70 * GUIsF.x;
 		GetComponent<GUITexture>().pixelInset = pixInsh3;
 	}
 

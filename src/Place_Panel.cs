@@ -59,34 +59,22 @@ public class Place_Panel : MonoBehaviour
 		guiRatiox = sHeigth / 1080;
 		GUIsF = new Vector3(guiRatiox, guiRatioy, 1);
 
-		int center;
 		// Negative half-screen offsets make the inset span the whole screen when the object sits
 		// at viewport centre. Integer division: at 1280x720 the inset is (-640, -360, 1280, 720).
-		center = 0 - Screen.width / 2;
 		Rect pixInsh = GetComponent<GUITexture>().pixelInset;
-		float x1;
-		pixInsh.x = x1 = center;
+		pixInsh.x = -(Screen.width / 2);
 		GetComponent<GUITexture>().pixelInset = pixInsh;
 
-		int center2;
-		center2 = 0 + Screen.height / 2 * -1;
 		Rect pixInsh1 = GetComponent<GUITexture>().pixelInset;
-		float y1;
-		pixInsh1.y = y1 = center2;
+		pixInsh1.y = -(Screen.height / 2);
 		GetComponent<GUITexture>().pixelInset = pixInsh1;
 
-		int resPOSX;
-		resPOSX = Screen.width;
 		Rect pixInsh2 = GetComponent<GUITexture>().pixelInset;
-		float width;
-		pixInsh2.width = width = resPOSX;
+		pixInsh2.width = Screen.width;
 		GetComponent<GUITexture>().pixelInset = pixInsh2;
 
-		int resPOSY;
-		resPOSY = Screen.height;
 		Rect pixInsh3 = GetComponent<GUITexture>().pixelInset;
-		float heigth;
-		pixInsh3.height = heigth = resPOSY;
+		pixInsh3.height = Screen.height;
 		GetComponent<GUITexture>().pixelInset = pixInsh3;
 
 		Color color = GetComponent<GUITexture>().color;
