@@ -54,35 +54,35 @@ public class Movie_Start : MonoBehaviour
 
 		// Needs an object tagged VIEW_Control with Joystick and GUITexture; with none, the lookup
 		// returns null and the next line throws.
-		GameObject gameObject1 = GameObject.FindGameObjectWithTag("VIEW_Control");
-		((Joystick)gameObject1.GetComponent(typeof(Joystick))).enabled = true;
-		((GUITexture)gameObject1.GetComponent(typeof(GUITexture))).enabled = true;
+		GameObject pad = GameObject.FindGameObjectWithTag("VIEW_Control");
+		pad.GetComponent<Joystick>().enabled = true;
+		pad.GetComponent<GUITexture>().enabled = true;
 	}
 
 
 	public virtual void disableViewControl()
 	{
 
-		GameObject gameObject1 = GameObject.FindGameObjectWithTag("VIEW_Control");
-		((Joystick)gameObject1.GetComponent(typeof(Joystick))).enabled = false;
-		((GUITexture)gameObject1.GetComponent(typeof(GUITexture))).enabled = false;
+		GameObject pad = GameObject.FindGameObjectWithTag("VIEW_Control");
+		pad.GetComponent<Joystick>().enabled = false;
+		pad.GetComponent<GUITexture>().enabled = false;
 	}
 
 	public virtual void enableFireControl()
 	{
 
 		// Same requirement for the FIRE_Control tag.
-		GameObject gameObject1 = GameObject.FindGameObjectWithTag("FIRE_Control");
-		((Joystick)gameObject1.GetComponent(typeof(Joystick))).enabled = true;
-		((GUITexture)gameObject1.GetComponent(typeof(GUITexture))).enabled = true;
+		GameObject pad = GameObject.FindGameObjectWithTag("FIRE_Control");
+		pad.GetComponent<Joystick>().enabled = true;
+		pad.GetComponent<GUITexture>().enabled = true;
 	}
 
 	public virtual void disableFireControl()
 	{
 
-		GameObject gameObject1 = GameObject.FindGameObjectWithTag("FIRE_Control");
-		((Joystick)gameObject1.GetComponent(typeof(Joystick))).enabled = false;
-		((GUITexture)gameObject1.GetComponent(typeof(GUITexture))).enabled = false;
+		GameObject pad = GameObject.FindGameObjectWithTag("FIRE_Control");
+		pad.GetComponent<Joystick>().enabled = false;
+		pad.GetComponent<GUITexture>().enabled = false;
 	}
 
 	public virtual void enableVIEWCam()

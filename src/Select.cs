@@ -14,7 +14,7 @@ public class Select : MonoBehaviour
 		if (GUI.Button(new Rect(Screen.width / 2 - 150, Screen.height / 2 - 250, 300, 50), "Select"))
 		{
 			Object.Destroy(GameObject.FindWithTag("WEAPON"));
-			((Start_Sim) Menu.GetComponent(typeof(Start_Sim))).enabled = true;
+			Menu.GetComponent<Start_Sim>().enabled = true;
 		}
 	}
 }

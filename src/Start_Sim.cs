@@ -73,43 +73,43 @@ public class Start_Sim : MonoBehaviour
  // spawned even when none was found.
  Destroy(GameObject.FindWithTag("WEAPON"));
  Instantiate(M4, WEAPONSPAWNPOINT.transform.position, WEAPONSPAWNPOINT.transform.rotation);
- ((Start_Sim)Menu.GetComponent(typeof(Start_Sim))).enabled = false;
+ Menu.GetComponent<Start_Sim>().enabled = false;
         }
         if(GUI.Button(new Rect(xposition, yposition - ydistance, buttonxsize, buttonysize), "M16"))
         {
  Destroy(GameObject.FindWithTag("WEAPON"));
  Instantiate(M16, WEAPONSPAWNPOINT.transform.position, WEAPONSPAWNPOINT.transform.rotation);
- ((Start_Sim)Menu.GetComponent(typeof(Start_Sim))).enabled = false;
+ Menu.GetComponent<Start_Sim>().enabled = false;
         }
         if(GUI.Button(new Rect(xposition, yposition - ydistance * 2, buttonxsize, buttonysize), "MP5"))
         {
  Destroy(GameObject.FindWithTag("WEAPON"));
  Instantiate(MP5, WEAPONSPAWNPOINT.transform.position, WEAPONSPAWNPOINT.transform.rotation);
- ((Start_Sim)Menu.GetComponent(typeof(Start_Sim))).enabled = false;
+ Menu.GetComponent<Start_Sim>().enabled = false;
         }
         if(GUI.Button(new Rect(xposition, yposition - ydistance * 3, buttonxsize, buttonysize), "MAC-10"))
         {
  Destroy(GameObject.FindWithTag("WEAPON"));
  Instantiate(Uzzi, WEAPONSPAWNPOINT.transform.position, WEAPONSPAWNPOINT.transform.rotation);
- ((Start_Sim)Menu.GetComponent(typeof(Start_Sim))).enabled = false;
+ Menu.GetComponent<Start_Sim>().enabled = false;
         }
         if(GUI.Button(new Rect(xposition, yposition - ydistance * 4, buttonxsize, buttonysize), "AK-47"))
         {
  Destroy(GameObject.FindWithTag("WEAPON"));
  Instantiate(AK47, WEAPONSPAWNPOINT.transform.position, WEAPONSPAWNPOINT.transform.rotation);
- ((Start_Sim)Menu.GetComponent(typeof(Start_Sim))).enabled = false;
+ Menu.GetComponent<Start_Sim>().enabled = false;
         }
         if(GUI.Button(new Rect(xposition, yposition - ydistance * 5, buttonxsize, buttonysize), "FN2000"))
         {
  Destroy(GameObject.FindWithTag("WEAPON"));
  Instantiate(FN2000, WEAPONSPAWNPOINT.transform.position, WEAPONSPAWNPOINT.transform.rotation);
- ((Start_Sim)Menu.GetComponent(typeof(Start_Sim))).enabled = false;
+ Menu.GetComponent<Start_Sim>().enabled = false;
         }
         if(GUI.Button(new Rect(xposition, yposition - ydistance * 6, buttonxsize, buttonysize), "SteyerAug"))
         {
  Destroy(GameObject.FindWithTag("WEAPON"));
  Instantiate(Steyer, WEAPONSPAWNPOINT.transform.position, WEAPONSPAWNPOINT.transform.rotation);
- ((Start_Sim)Menu.GetComponent(typeof(Start_Sim))).enabled = false;
+ Menu.GetComponent<Start_Sim>().enabled = false;
         }
         // Moves the origin to the right edge minus one scaled button width, so the second column
         // is anchored to the right side.
@@ -120,43 +120,43 @@ public class Start_Sim : MonoBehaviour
         {
  Destroy(GameObject.FindWithTag("WEAPON"));
  Instantiate(AShotgun, WEAPONSPAWNPOINT.transform.position, WEAPONSPAWNPOINT.transform.rotation);
- ((Start_Sim)Menu.GetComponent(typeof(Start_Sim))).enabled = false;
+ Menu.GetComponent<Start_Sim>().enabled = false;
         }
         if(GUI.Button(new Rect(- xposition, yposition - ydistance, buttonxsize, buttonysize), "P-90"))
         {
  Destroy(GameObject.FindWithTag("WEAPON"));
  Instantiate(MachinePistol1, WEAPONSPAWNPOINT.transform.position, WEAPONSPAWNPOINT.transform.rotation);
- ((Start_Sim)Menu.GetComponent(typeof(Start_Sim))).enabled = false;
+ Menu.GetComponent<Start_Sim>().enabled = false;
         }
         if(GUI.Button(new Rect(- xposition, yposition - ydistance * 2, buttonxsize, buttonysize), "TEC-9"))
         {
  Destroy(GameObject.FindWithTag("WEAPON"));
  Instantiate(MachinePistol2, WEAPONSPAWNPOINT.transform.position, WEAPONSPAWNPOINT.transform.rotation);
- ((Start_Sim)Menu.GetComponent(typeof(Start_Sim))).enabled = false;
+ Menu.GetComponent<Start_Sim>().enabled = false;
         }
         if(GUI.Button(new Rect(- xposition, yposition - ydistance * 3, buttonxsize, buttonysize), "Police Shotgun"))
         {
  Destroy(GameObject.FindWithTag("WEAPON"));
  Instantiate(PoliceShotgun, WEAPONSPAWNPOINT.transform.position, WEAPONSPAWNPOINT.transform.rotation);
- ((Start_Sim)Menu.GetComponent(typeof(Start_Sim))).enabled = false;
+ Menu.GetComponent<Start_Sim>().enabled = false;
         }
         if(GUI.Button(new Rect(- xposition, yposition - ydistance * 4, buttonxsize, buttonysize), "RPG-7"))
         {
  Destroy(GameObject.FindWithTag("WEAPON"));
  Instantiate(RPG7, WEAPONSPAWNPOINT.transform.position, WEAPONSPAWNPOINT.transform.rotation);
- ((Start_Sim)Menu.GetComponent(typeof(Start_Sim))).enabled = false;
+ Menu.GetComponent<Start_Sim>().enabled = false;
         }
         if(GUI.Button(new Rect(- xposition, yposition - ydistance * 5, buttonxsize, buttonysize), "Missile Launcher"))
         {
  Destroy(GameObject.FindWithTag("WEAPON"));
  Instantiate(MissileLauncher, WEAPONSPAWNPOINT.transform.position, WEAPONSPAWNPOINT.transform.rotation);
- ((Start_Sim)Menu.GetComponent(typeof(Start_Sim))).enabled = false;
+ Menu.GetComponent<Start_Sim>().enabled = false;
         }
         if(GUI.Button(new Rect(- xposition, yposition - ydistance * 6, buttonxsize, buttonysize), "Compact"))
         {
  Destroy(GameObject.FindWithTag("WEAPON"));
  Instantiate(Compact, WEAPONSPAWNPOINT.transform.position, WEAPONSPAWNPOINT.transform.rotation);
- ((Start_Sim)Menu.GetComponent(typeof(Start_Sim))).enabled = false;
+ Menu.GetComponent<Start_Sim>().enabled = false;
         }
     }
 }

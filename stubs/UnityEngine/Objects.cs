@@ -94,16 +94,6 @@ namespace UnityEngine
             return components.FirstOrDefault(c => c.alive && type.IsInstanceOfType(c));
         }
 
-        /// <summary>By class name; a subclass of the named class counts too.</summary>
-        public Component GetComponent(string type)
-        {
-            return components.FirstOrDefault(c =>
-            {
-                for (Type t = c.GetType(); t != null; t = t.BaseType) if (t.Name == type) return c.alive;
-                return false;
-            });
-        }
-
         public void SendMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
         {
             Engine.SendMessage(this, methodName, value, options, false);
@@ -132,7 +122,6 @@ namespace UnityEngine
         internal override bool alive { get { return !destroyed && owner != null && !owner.destroyed; } }
 
         public T GetComponent<T>() where T : Component { return owner.GetComponent<T>(); }
-        public Component GetComponent(Type type) { return owner.GetComponent(type); }
 
         public void SendMessageUpwards(string methodName, object value, SendMessageOptions options)
         {
