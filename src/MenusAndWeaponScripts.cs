@@ -111,9 +111,9 @@ public class Controls_Customize : UnityEngine.MonoBehaviour
     // This requires an object named "BULLET SPAWN"; Find returns null otherwise and the next line
     // throws.
     this.bulletspawn = UnityEngine.GameObject.Find("BULLET SPAWN");
-    this.Weapon = ((zaltaNixGUN)this.bulletspawn.GetComponent("zaltaNixGUN"));
-    this.GreanadeLauncher = ((zaltaNixGrenadeLauncher)this.bulletspawn.GetComponent("zaltaNixGrenadeLauncher"));
-    this.MissileLauncher = ((zaltaNixMissileLauncher)this.bulletspawn.GetComponent("zaltaNixMissileLauncher"));
+    this.Weapon = this.bulletspawn.GetComponent<zaltaNixGUN>();
+    this.GreanadeLauncher = this.bulletspawn.GetComponent<zaltaNixGrenadeLauncher>();
+    this.MissileLauncher = this.bulletspawn.GetComponent<zaltaNixMissileLauncher>();
   }
 
   public virtual void Update()
@@ -285,9 +285,9 @@ public class Controls_Shooting_Range : UnityEngine.MonoBehaviour
     UnityEngine.AudioListener.volume = (float)1;
     this.bulletspawn = UnityEngine.GameObject.Find("BULLET SPAWN");
     this.bulletspawn = UnityEngine.GameObject.Find("BULLET SPAWN");
-    this.Weapon = ((zaltaNixGUN)this.bulletspawn.GetComponent("zaltaNixGUN"));
-    this.GreanadeLauncher = ((zaltaNixGrenadeLauncher)this.bulletspawn.GetComponent("zaltaNixGrenadeLauncher"));
-    this.MissileLauncher = ((zaltaNixMissileLauncher)this.bulletspawn.GetComponent("zaltaNixMissileLauncher"));
+    this.Weapon = this.bulletspawn.GetComponent<zaltaNixGUN>();
+    this.GreanadeLauncher = this.bulletspawn.GetComponent<zaltaNixGrenadeLauncher>();
+    this.MissileLauncher = this.bulletspawn.GetComponent<zaltaNixMissileLauncher>();
   }
 
   public virtual void level_1_enabled()
@@ -470,14 +470,12 @@ public class Enable_Shootingcam : UnityEngine.MonoBehaviour
   public virtual void L1()
   {
     // The cam object must carry a Controls_Shooting_Range, or the call below throws.
-    Controls_Shooting_Range controlsShootingRange = (Controls_Shooting_Range)this.cam.GetComponent(typeof(Controls_Shooting_Range));
-    controlsShootingRange.level_1_enabled();
+    this.cam.GetComponent<Controls_Shooting_Range>().level_1_enabled();
   }
 
   public virtual void L2()
   {
-    Controls_Shooting_Range controlsShootingRange = (Controls_Shooting_Range)this.cam.GetComponent(typeof(Controls_Shooting_Range));
-    controlsShootingRange.level_2_enabled();
+    this.cam.GetComponent<Controls_Shooting_Range>().level_2_enabled();
   }
 } // class Enable_Shootingcam
 
@@ -643,21 +641,21 @@ public class RocketLauncher : UnityEngine.MonoBehaviour
     // Each frame needs objects tagged WEAPON, FIRE_Control, VIEW_Control and RELOAD_Control. The
     // three controls must each carry a Joystick.
     UnityEngine.Transform weaponTransform = UnityEngine.GameObject.FindGameObjectWithTag("WEAPON").transform;
-    UnityEngine.GameObject tempObjj = UnityEngine.GameObject.FindGameObjectWithTag("FIRE_Control");
-    UnityEngine.GameObject tempObjj2 = UnityEngine.GameObject.FindGameObjectWithTag("VIEW_Control");
-    UnityEngine.GameObject tempObjj3 = UnityEngine.GameObject.FindGameObjectWithTag("RELOAD_Control");
-    Joystick joystick1 = (Joystick)tempObjj.GetComponent(typeof(Joystick));
-    Joystick joystick2 = (Joystick)tempObjj2.GetComponent(typeof(Joystick));
-    Joystick joystick3 = (Joystick)tempObjj3.GetComponent(typeof(Joystick));
+    UnityEngine.GameObject firePad = UnityEngine.GameObject.FindGameObjectWithTag("FIRE_Control");
+    UnityEngine.GameObject viewPad = UnityEngine.GameObject.FindGameObjectWithTag("VIEW_Control");
+    UnityEngine.GameObject reloadPad = UnityEngine.GameObject.FindGameObjectWithTag("RELOAD_Control");
+    Joystick fireStick = firePad.GetComponent<Joystick>();
+    Joystick viewStick = viewPad.GetComponent<Joystick>();
+    Joystick reloadStick = reloadPad.GetComponent<Joystick>();
     // The x value feeds the Euler y argument, so it turns the weapon sideways. A stick at (1, 1)
     // gives yaw 60 and pitch -15.
-    float tiltAroundZ = joystick2.position.x * this.tiltAngleX;
-    float tiltAroundX = -joystick2.position.y / 2 * this.tiltAngleY;
-    UnityEngine.Quaternion target = UnityEngine.Quaternion.Euler(tiltAroundX, tiltAroundZ, 0);
+    float tiltAroundY = viewStick.position.x * this.tiltAngleX;
+    float tiltAroundX = -viewStick.position.y / 2 * this.tiltAngleY;
+    UnityEngine.Quaternion target = UnityEngine.Quaternion.Euler(tiltAroundX, tiltAroundY, 0);
     // Slerp by deltaTime * smooth eases toward the target. At 60 fps each frame closes about 3% of
     // the remaining angle.
     weaponTransform.rotation = UnityEngine.Quaternion.Slerp(weaponTransform.rotation, target, UnityEngine.Time.deltaTime * this.smooth);
-    if (joystick1.tapCount >= 1)
+    if (fireStick.tapCount >= 1)
     {
       // bulletCount picks the spawn slot: 4 uses slot 1 down to 1 using slot 4.
       if (this.bulletCount == 4)
@@ -738,7 +736,7 @@ public class RocketLauncher : UnityEngine.MonoBehaviour
       }
     }
 
-    if (joystick3.tapCount >= 1)
+    if (reloadStick.tapCount >= 1)
     {
       this.Reload();
     }

@@ -120,20 +120,20 @@ public class zaltaNixGUN : MonoBehaviour
 	}
 	
 	public virtual void Update() {
-	Transform cam =GameObject.FindGameObjectWithTag("WEAPON").transform;
-		GameObject objs =GameObject.FindGameObjectWithTag("FIRE_Control");
+	Transform weapon =GameObject.FindGameObjectWithTag("WEAPON").transform;
+		GameObject firepad =GameObject.FindGameObjectWithTag("FIRE_Control");
 		GameObject touchpad =GameObject.FindGameObjectWithTag("VIEW_Control");
 		GameObject reloadpad =GameObject.FindGameObjectWithTag("RELOAD_Control");
 
-		Joystick Joystickfire =(Joystick)objs.GetComponent(typeof(Joystick));
-		Joystick Touchpadtouch =(Joystick)touchpad.GetComponent(typeof(Joystick));
-		Joystick Reloadpadtouch =(Joystick)reloadpad.GetComponent(typeof(Joystick));
+		Joystick Joystickfire =firepad.GetComponent<Joystick>();
+		Joystick Touchpadtouch =touchpad.GetComponent<Joystick>();
+		Joystick Reloadpadtouch =reloadpad.GetComponent<Joystick>();
 		// Stick deflection maps to target angles. Full right deflection gives 60° yaw, and the
 		// Slerp eases toward it at deltaTime*smooth per frame.
 		float aimAdjustmentX =Touchpadtouch.position.x * tiltAngleX;
 		float aimAdjustmentY =-Touchpadtouch.position.y * tiltAngleY;
 		Quaternion TargetRotation = Quaternion.Euler(aimAdjustmentY ,aimAdjustmentX, 0);
-		cam.rotation = Quaternion.Slerp(cam.rotation, TargetRotation, Time.deltaTime * smooth);
+		weapon.rotation = Quaternion.Slerp(weapon.rotation, TargetRotation, Time.deltaTime * smooth);
 		
 		// Fire takes precedence, so reload is ignored in any frame the fire button is tapped.
 		if(Joystickfire.tapCount >= 1  )	

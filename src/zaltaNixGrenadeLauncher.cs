@@ -109,18 +109,17 @@ GUI.EndGroup();
 }
 
 public virtual void Update() {
-Transform cam;
-cam = GameObject.FindGameObjectWithTag("WEAPON").transform;
-GameObject objs = GameObject.FindGameObjectWithTag("FIRE_Control");
+Transform weapon = GameObject.FindGameObjectWithTag("WEAPON").transform;
+GameObject firepad = GameObject.FindGameObjectWithTag("FIRE_Control");
 GameObject touchpad = GameObject.FindGameObjectWithTag("VIEW_Control");
-Joystick Joystickfire = (Joystick)objs.GetComponent(typeof(Joystick));
-Joystick Touchpadtouch = (Joystick)touchpad.GetComponent(typeof(Joystick));
+Joystick Joystickfire = firepad.GetComponent<Joystick>();
+Joystick Touchpadtouch = touchpad.GetComponent<Joystick>();
 GameObject reloadpad = GameObject.FindGameObjectWithTag("RELOAD_Control");
-Joystick Reloadpadtouch = (Joystick)reloadpad.GetComponent(typeof(Joystick));
+Joystick Reloadpadtouch = reloadpad.GetComponent<Joystick>();
 		float aimAdjustmentX = Touchpadtouch.position.x * tiltAngleX;
 		float aimAdjustmentY = -Touchpadtouch.position.y * tiltAngleY;
 		Quaternion TargetRotation = Quaternion.Euler(aimAdjustmentY ,aimAdjustmentX, 0);
-		cam.rotation = Quaternion.Slerp(cam.rotation, TargetRotation, Time.deltaTime * smooth);
+		weapon.rotation = Quaternion.Slerp(weapon.rotation, TargetRotation, Time.deltaTime * smooth);
 
 		
 		// A shot needs a tap, the shared delay timer to have elapsed, and at least one round. With

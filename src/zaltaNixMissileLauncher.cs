@@ -148,22 +148,22 @@ public class zaltaNixMissileLauncher : MonoBehaviour
         
 		// Firing reads the stick tagged FIRE_Control, and aiming reads the one tagged
 		// VIEW_Control.
-		Joystick moveController = (Joystick)FireButtonHolder.GetComponent(typeof(Joystick));
-		Joystick fireButton = (Joystick)moveControllerHolder.GetComponent(typeof(Joystick));
-		Joystick fireButtonR = (Joystick)MagBButtonHolder.GetComponent(typeof(Joystick));
+		Joystick fireButton = FireButtonHolder.GetComponent<Joystick>();
+		Joystick moveController = moveControllerHolder.GetComponent<Joystick>();
+		Joystick reloadButton = MagBButtonHolder.GetComponent<Joystick>();
 
 		// Full stick deflection turns the weapon 60 degrees sideways or 30 degrees up or down.
-		float tiltAroundZ  = fireButton.position.x * tiltAngleX;
-		float tiltAroundX = -fireButton.position.y * tiltAngleY;
+		float tiltAroundY  = moveController.position.x * tiltAngleX;
+		float tiltAroundX = -moveController.position.y * tiltAngleY;
 
 		
-		Quaternion target = Quaternion.Euler(tiltAroundX, tiltAroundZ, 0);
+		Quaternion target = Quaternion.Euler(tiltAroundX, tiltAroundY, 0);
 		// This eases a fraction of the way each frame. A higher smooth value turns faster.
 		Weapon.rotation = Quaternion.Slerp(Weapon.rotation, target,Time.deltaTime * smooth);
 		
 		// Firing, the empty click and reloading share one timer. Any of them blocks the others for
 		// delay seconds.
-		if (moveController.tapCount >= 1)
+		if (fireButton.tapCount >= 1)
 		{
 			// The count picks the slot: 4 fires from slot 1 and 1 fires from slot 4. Only one
 			// missile leaves per delay.
@@ -234,7 +234,7 @@ public class zaltaNixMissileLauncher : MonoBehaviour
 			}
 		}
 		
-		if(fireButtonR.tapCount >= 1 )
+		if(reloadButton.tapCount >= 1 )
 		{
 			if (!(timer >= Time.time))
 			{
