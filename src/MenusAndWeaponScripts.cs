@@ -88,12 +88,12 @@ public class Controls_Customize : UnityEngine.MonoBehaviour
   {
     // Screen size is read once. Later changes such as rotation do not move the buttons.
     this.sWidth = UnityEngine.Screen.width;
-    this.halfwidth = (float)(UnityEngine.Screen.width / 2 - 10);
-    this.halfheigth = (float)(UnityEngine.Screen.height / 4);
+    this.halfwidth = UnityEngine.Screen.width / 2 - 10;
+    this.halfheigth = UnityEngine.Screen.height / 4;
     // The layout is designed at 1920 px wide and everything scales by width alone. A 1280 px
     // screen gives 0.667, so a 128 px button becomes about 85 px.
     this.guiRatio = this.sWidth / 1920;
-    this.GUIsF = new UnityEngine.Vector3(this.guiRatio, this.guiRatio, (float)1);
+    this.GUIsF = new UnityEngine.Vector3(this.guiRatio, this.guiRatio, 1f);
     this.StartCoroutine_Auto(this.PlayAnim());
   }
 
@@ -102,8 +102,8 @@ public class Controls_Customize : UnityEngine.MonoBehaviour
     // This clears a pause left over from an earlier scene, since timeScale and listener volume are
     // global.
     this.pauseEnabled = false;
-    UnityEngine.Time.timeScale = (float)1;
-    UnityEngine.AudioListener.volume = (float)1;
+    UnityEngine.Time.timeScale = 1f;
+    UnityEngine.AudioListener.volume = 1f;
   }
 
   public virtual void SetWeapon()
@@ -123,7 +123,6 @@ public class Controls_Customize : UnityEngine.MonoBehaviour
 
   public virtual void OnGUI()
   {
-    bool toggle = true;
     UnityEngine.GUI.skin = this.guiSkin;
     // Every OnGUI pass needs an object tagged MANAGER. The menu buttons below call SendMessage on
     // it directly.
@@ -133,7 +132,7 @@ public class Controls_Customize : UnityEngine.MonoBehaviour
     {
       // The ad is requested only when an object with this name exists. The plain SendMessage call
       // expects a receiver there.
-      if ((bool)UnityEngine.GameObject.Find("QualatraVideoAds"))
+      if (UnityEngine.GameObject.Find("QualatraVideoAds"))
       {
         UnityEngine.GameObject.Find("QualatraVideoAds").SendMessage("QualatraShowVideoAdTimed", this.gameObject);
       }
@@ -141,19 +140,19 @@ public class Controls_Customize : UnityEngine.MonoBehaviour
       this.Pressed = true;
       // Pausing sets timeScale to 0, which also freezes WaitForSeconds coroutines and Invoke
       // calls. Resuming restores both time and volume.
-      if (this.pauseEnabled == toggle)
+      if (this.pauseEnabled)
       {
         this.pauseEnabled = false;
-        UnityEngine.Time.timeScale = (float)1;
-        UnityEngine.AudioListener.volume = (float)1;
+        UnityEngine.Time.timeScale = 1f;
+        UnityEngine.AudioListener.volume = 1f;
       }
       else
       {
         if (!this.pauseEnabled)
         {
           this.pauseEnabled = true;
-          UnityEngine.AudioListener.volume = (float)0;
-          UnityEngine.Time.timeScale = (float)0;
+          UnityEngine.AudioListener.volume = 0f;
+          UnityEngine.Time.timeScale = 0f;
         }
       }
     }
@@ -164,23 +163,23 @@ public class Controls_Customize : UnityEngine.MonoBehaviour
     {
       this.SetWeapon();
       // Each launcher is optional, so only the components found on the spawn object are reloaded.
-      if (this.Weapon != (UnityEngine.Object)null)
+      if (this.Weapon != null)
       {
         this.Weapon.Reload();
       }
 
-      if (this.GreanadeLauncher != (UnityEngine.Object)null)
+      if (this.GreanadeLauncher != null)
       {
         this.GreanadeLauncher.Reload();
       }
 
-      if (this.MissileLauncher != (UnityEngine.Object)null)
+      if (this.MissileLauncher != null)
       {
         this.MissileLauncher.Reload();
       }
     }
 
-    if (this.pauseEnabled == toggle)
+    if (this.pauseEnabled)
     {
       // The panel is centred: 1060 x 300 at scale 1, its left edge 530 px left of centre.
       UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(UnityEngine.Screen.width / 2 - 530 * this.GUIsF.x, UnityEngine.Screen.height / 2 - 150 * this.GUIsF.x, 530 * this.GUIsF.x * 2, 150 * this.GUIsF.x * 2), this.panel);
@@ -194,9 +193,9 @@ public class Controls_Customize : UnityEngine.MonoBehaviour
         // error.
         gameAndObjectManager.SendMessage("PlayMovie", this.gameObject, UnityEngine.SendMessageOptions.DontRequireReceiver);
         this.pauseEnabled = false;
-        UnityEngine.Time.timeScale = (float)1;
-        UnityEngine.AudioListener.volume = (float)1;
-        if ((bool)UnityEngine.GameObject.Find("QualatraVideoAds"))
+        UnityEngine.Time.timeScale = 1f;
+        UnityEngine.AudioListener.volume = 1f;
+        if (UnityEngine.GameObject.Find("QualatraVideoAds"))
         {
           UnityEngine.GameObject.Find("QualatraVideoAds").SendMessage("QualatraShowVideoAdTimed", this.gameObject);
         }
@@ -206,9 +205,9 @@ public class Controls_Customize : UnityEngine.MonoBehaviour
       {
         gameAndObjectManager.SendMessage("shootingrange_1", this.gameObject, UnityEngine.SendMessageOptions.DontRequireReceiver);
         this.pauseEnabled = false;
-        UnityEngine.Time.timeScale = (float)1;
-        UnityEngine.AudioListener.volume = (float)1;
-        if ((bool)UnityEngine.GameObject.Find("QualatraVideoAds"))
+        UnityEngine.Time.timeScale = 1f;
+        UnityEngine.AudioListener.volume = 1f;
+        if (UnityEngine.GameObject.Find("QualatraVideoAds"))
         {
           UnityEngine.GameObject.Find("QualatraVideoAds").SendMessage("QualatraShowVideoAdTimed", this.gameObject);
         }
@@ -218,9 +217,9 @@ public class Controls_Customize : UnityEngine.MonoBehaviour
       {
         gameAndObjectManager.SendMessage("shootingrange_2", this.gameObject, UnityEngine.SendMessageOptions.DontRequireReceiver);
         this.pauseEnabled = false;
-        UnityEngine.Time.timeScale = (float)1;
-        UnityEngine.AudioListener.volume = (float)1;
-        if ((bool)UnityEngine.GameObject.Find("QualatraVideoAds"))
+        UnityEngine.Time.timeScale = 1f;
+        UnityEngine.AudioListener.volume = 1f;
+        if (UnityEngine.GameObject.Find("QualatraVideoAds"))
         {
           UnityEngine.GameObject.Find("QualatraVideoAds").SendMessage("QualatraShowVideoAdTimed", this.gameObject);
         }
@@ -269,10 +268,10 @@ public class Controls_Shooting_Range : UnityEngine.MonoBehaviour
   public virtual void Awake()
   {
     this.sWidth = UnityEngine.Screen.width;
-    this.halfwidth = (float)(UnityEngine.Screen.width / 2 - 10);
-    this.halfheigth = (float)(UnityEngine.Screen.height / 4);
+    this.halfwidth = UnityEngine.Screen.width / 2 - 10;
+    this.halfheigth = UnityEngine.Screen.height / 4;
     this.guiRatio = this.sWidth / 1920;
-    this.GUIsF = new UnityEngine.Vector3(this.guiRatio, this.guiRatio, (float)1);
+    this.GUIsF = new UnityEngine.Vector3(this.guiRatio, this.guiRatio, 1f);
     // These override any inspector values for the menu button offset.
     this.xoffset = 4f;
     this.yoffset = 10f;
@@ -281,9 +280,8 @@ public class Controls_Shooting_Range : UnityEngine.MonoBehaviour
   public virtual void Start()
   {
     this.pauseEnabled = false;
-    UnityEngine.Time.timeScale = (float)1;
-    UnityEngine.AudioListener.volume = (float)1;
-    this.bulletspawn = UnityEngine.GameObject.Find("BULLET SPAWN");
+    UnityEngine.Time.timeScale = 1f;
+    UnityEngine.AudioListener.volume = 1f;
     this.bulletspawn = UnityEngine.GameObject.Find("BULLET SPAWN");
     this.Weapon = this.bulletspawn.GetComponent<zaltaNixGUN>();
     this.GreanadeLauncher = this.bulletspawn.GetComponent<zaltaNixGrenadeLauncher>();
@@ -304,30 +302,29 @@ public class Controls_Shooting_Range : UnityEngine.MonoBehaviour
 
   public virtual void OnGUI()
   {
-    bool toggle = true;
     UnityEngine.GUI.skin = this.guiSkin;
     UnityEngine.GameObject gameAndObjectManager = UnityEngine.GameObject.FindGameObjectWithTag("MANAGER");
     // Unlike the customize screen, the ad request here comes after the pause toggle, on both
     // pausing and resuming.
     if (UnityEngine.GUI.Button(new UnityEngine.Rect(UnityEngine.Screen.width / 2 - this.xoffset * this.GUIsF.x, this.yoffset * this.GUIsF.y, 128 * this.GUIsF.x, 128 * this.GUIsF.x), this.btnMenuTexture))
     {
-      if (this.pauseEnabled == toggle)
+      if (this.pauseEnabled)
       {
         this.pauseEnabled = false;
-        UnityEngine.Time.timeScale = (float)1;
-        UnityEngine.AudioListener.volume = (float)1;
+        UnityEngine.Time.timeScale = 1f;
+        UnityEngine.AudioListener.volume = 1f;
       }
       else
       {
         if (!this.pauseEnabled)
         {
           this.pauseEnabled = true;
-          UnityEngine.AudioListener.volume = (float)0;
-          UnityEngine.Time.timeScale = (float)0;
+          UnityEngine.AudioListener.volume = 0f;
+          UnityEngine.Time.timeScale = 0f;
         }
       }
 
-      if ((bool)UnityEngine.GameObject.Find("QualatraVideoAds"))
+      if (UnityEngine.GameObject.Find("QualatraVideoAds"))
       {
         UnityEngine.GameObject.Find("QualatraVideoAds").SendMessage("QualatraShowVideoAdTimed", this.gameObject);
       }
@@ -335,23 +332,23 @@ public class Controls_Shooting_Range : UnityEngine.MonoBehaviour
 
     if (UnityEngine.GUI.Button(new UnityEngine.Rect(UnityEngine.Screen.width - 650 * this.GUIsF.x, UnityEngine.Screen.height - 270 * this.GUIsF.y, 300 * this.GUIsF.x, 128 * this.GUIsF.x), string.Empty) && !this.pauseEnabled)
     {
-      if (this.Weapon != (UnityEngine.Object)null)
+      if (this.Weapon != null)
       {
         this.Weapon.Reload();
       }
 
-      if (this.GreanadeLauncher != (UnityEngine.Object)null)
+      if (this.GreanadeLauncher != null)
       {
         this.GreanadeLauncher.Reload();
       }
 
-      if (this.MissileLauncher != (UnityEngine.Object)null)
+      if (this.MissileLauncher != null)
       {
         this.MissileLauncher.Reload();
       }
     }
 
-    if (this.pauseEnabled == toggle)
+    if (this.pauseEnabled)
     {
       if (this.Level_1)
       {
@@ -366,9 +363,9 @@ public class Controls_Shooting_Range : UnityEngine.MonoBehaviour
         {
           gameAndObjectManager.SendMessage("customize", this.gameObject, UnityEngine.SendMessageOptions.DontRequireReceiver);
           this.pauseEnabled = false;
-          UnityEngine.Time.timeScale = (float)1;
-          UnityEngine.AudioListener.volume = (float)1;
-          if ((bool)UnityEngine.GameObject.Find("QualatraVideoAds"))
+          UnityEngine.Time.timeScale = 1f;
+          UnityEngine.AudioListener.volume = 1f;
+          if (UnityEngine.GameObject.Find("QualatraVideoAds"))
           {
             UnityEngine.GameObject.Find("QualatraVideoAds").SendMessage("QualatraShowVideoAdTimed", this.gameObject);
           }
@@ -378,9 +375,9 @@ public class Controls_Shooting_Range : UnityEngine.MonoBehaviour
         {
           gameAndObjectManager.SendMessage("PlayMovie", this.gameObject, UnityEngine.SendMessageOptions.DontRequireReceiver);
           this.pauseEnabled = false;
-          UnityEngine.Time.timeScale = (float)1;
-          UnityEngine.AudioListener.volume = (float)1;
-          if ((bool)UnityEngine.GameObject.Find("QualatraVideoAds"))
+          UnityEngine.Time.timeScale = 1f;
+          UnityEngine.AudioListener.volume = 1f;
+          if (UnityEngine.GameObject.Find("QualatraVideoAds"))
           {
             UnityEngine.GameObject.Find("QualatraVideoAds").SendMessage("QualatraShowVideoAdTimed", this.gameObject);
           }
@@ -390,9 +387,9 @@ public class Controls_Shooting_Range : UnityEngine.MonoBehaviour
         {
           gameAndObjectManager.SendMessage("shootingrange_2", this.gameObject, UnityEngine.SendMessageOptions.DontRequireReceiver);
           this.pauseEnabled = false;
-          UnityEngine.Time.timeScale = (float)1;
-          UnityEngine.AudioListener.volume = (float)1;
-          if ((bool)UnityEngine.GameObject.Find("QualatraVideoAds"))
+          UnityEngine.Time.timeScale = 1f;
+          UnityEngine.AudioListener.volume = 1f;
+          if (UnityEngine.GameObject.Find("QualatraVideoAds"))
           {
             UnityEngine.GameObject.Find("QualatraVideoAds").SendMessage("QualatraShowVideoAdTimed", this.gameObject);
           }
@@ -407,9 +404,9 @@ public class Controls_Shooting_Range : UnityEngine.MonoBehaviour
         {
           gameAndObjectManager.SendMessage("customize", this.gameObject, UnityEngine.SendMessageOptions.DontRequireReceiver);
           this.pauseEnabled = false;
-          UnityEngine.Time.timeScale = (float)1;
-          UnityEngine.AudioListener.volume = (float)1;
-          if ((bool)UnityEngine.GameObject.Find("QualatraVideoAds"))
+          UnityEngine.Time.timeScale = 1f;
+          UnityEngine.AudioListener.volume = 1f;
+          if (UnityEngine.GameObject.Find("QualatraVideoAds"))
           {
             UnityEngine.GameObject.Find("QualatraVideoAds").SendMessage("QualatraShowVideoAdTimed", this.gameObject);
           }
@@ -419,9 +416,9 @@ public class Controls_Shooting_Range : UnityEngine.MonoBehaviour
         {
           gameAndObjectManager.SendMessage("PlayMovie", this.gameObject, UnityEngine.SendMessageOptions.DontRequireReceiver);
           this.pauseEnabled = false;
-          UnityEngine.Time.timeScale = (float)1;
-          UnityEngine.AudioListener.volume = (float)1;
-          if ((bool)UnityEngine.GameObject.Find("QualatraVideoAds"))
+          UnityEngine.Time.timeScale = 1f;
+          UnityEngine.AudioListener.volume = 1f;
+          if (UnityEngine.GameObject.Find("QualatraVideoAds"))
           {
             UnityEngine.GameObject.Find("QualatraVideoAds").SendMessage("QualatraShowVideoAdTimed", this.gameObject);
           }
@@ -431,9 +428,9 @@ public class Controls_Shooting_Range : UnityEngine.MonoBehaviour
         {
           gameAndObjectManager.SendMessage("shootingrange_1", this.gameObject, UnityEngine.SendMessageOptions.DontRequireReceiver);
           this.pauseEnabled = false;
-          UnityEngine.Time.timeScale = (float)1;
-          UnityEngine.AudioListener.volume = (float)1;
-          if ((bool)UnityEngine.GameObject.Find("QualatraVideoAds"))
+          UnityEngine.Time.timeScale = 1f;
+          UnityEngine.AudioListener.volume = 1f;
+          if (UnityEngine.GameObject.Find("QualatraVideoAds"))
           {
             UnityEngine.GameObject.Find("QualatraVideoAds").SendMessage("QualatraShowVideoAdTimed", this.gameObject);
           }
@@ -510,17 +507,17 @@ public class Explosive : UnityEngine.MonoBehaviour
     foreach (UnityEngine.Collider collider in colliders)
     {
       // This skips entries that Unity reports as destroyed.
-      if (!(bool)collider)
+      if (!collider)
       {
         continue;
       }
 
-      if ((bool)((UnityEngine.Component)collider).GetComponent<UnityEngine.Rigidbody>())
+      if (collider.GetComponent<UnityEngine.Rigidbody>())
       {
-        ((UnityEngine.Component)((UnityEngine.Component)collider).GetComponent<UnityEngine.Collider>()).GetComponent<UnityEngine.Rigidbody>().AddExplosionForce(this.power, Spawnpos, this.radius, 0);
+        collider.GetComponent<UnityEngine.Collider>().GetComponent<UnityEngine.Rigidbody>().AddExplosionForce(this.power, Spawnpos, this.radius, 0);
       }
 
-      ((UnityEngine.Component)((UnityEngine.Component)collider).GetComponent<UnityEngine.Collider>()).SendMessageUpwards("ApplyDamage", this.damage, UnityEngine.SendMessageOptions.DontRequireReceiver);
+      collider.GetComponent<UnityEngine.Collider>().SendMessageUpwards("ApplyDamage", this.damage, UnityEngine.SendMessageOptions.DontRequireReceiver);
     }
 
     UnityEngine.Object.Destroy(this.gameObject);
@@ -583,12 +580,9 @@ public class RocketLauncher : UnityEngine.MonoBehaviour
 
   public RocketLauncher()
   {
-    float a = 550f;
-    float b = 110f;
-    float c = 544f;
-    this.posX = (int)a;
-    this.posY = (int)b;
-    this.posXBG = (int)c;
+    this.posX = 550;
+    this.posY = 110;
+    this.posXBG = 544;
     this.maxbullet = 20;
     this.bulletCount = 4;
     this.Ammo = 4;
@@ -614,7 +608,7 @@ public class RocketLauncher : UnityEngine.MonoBehaviour
     this.guiRatiox = this.sHeigth / 1080;
     // GUIsF.x holds the height ratio and GUIsF.y the width ratio, as the two names are assigned
     // above; OnGUI scales with GUIsF.x. At 1920x1080 both are 1.
-    this.GUIsF = new UnityEngine.Vector3(this.guiRatiox, this.guiRatioy, (float)1);
+    this.GUIsF = new UnityEngine.Vector3(this.guiRatiox, this.guiRatioy, 1f);
   }
 
   public virtual void Start()
@@ -632,7 +626,7 @@ public class RocketLauncher : UnityEngine.MonoBehaviour
     // The group's width, bulletCount * rocketWidth, clips the ammo strip drawn inside it, so only
     // bulletCount icons show. With 4 rounds at scale 1 that is 50 px of the 256 px strip.
     UnityEngine.GUI.BeginGroup(new UnityEngine.Rect(133 * this.GUIsF.x, UnityEngine.Screen.height - 100 * this.GUIsF.x, this.bulletCount * this.rocketWidth * this.GUIsF.x, 61 * this.GUIsF.x));
-    UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(((float)(0)), ((float)(0)), 256 * this.GUIsF.x, 61 * this.GUIsF.x), this.BulletTexture);
+    UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(0, 0, 256 * this.GUIsF.x, 61 * this.GUIsF.x), this.BulletTexture);
     UnityEngine.GUI.EndGroup();
   }
 
@@ -671,7 +665,7 @@ public class RocketLauncher : UnityEngine.MonoBehaviour
           this.EnableMuzzleFlashLight();
           // The flash light is switched off 0.05 s later in scaled time.
           this.Invoke("DisableMuzzleFlashLight", 0.05f);
-          ((UnityEngine.AudioSource)this.GetComponent<UnityEngine.AudioSource>()).PlayOneShot(this.fireSound);
+          this.GetComponent<UnityEngine.AudioSource>().PlayOneShot(this.fireSound);
         }
       }
       else
@@ -686,7 +680,7 @@ public class RocketLauncher : UnityEngine.MonoBehaviour
             UnityEngine.Object.Instantiate(this.Missile, this.MissileSlot2.transform.position, this.MissileSlot2.transform.rotation);
             this.EnableMuzzleFlashLight();
             this.Invoke("DisableMuzzleFlashLight", 0.05f);
-            ((UnityEngine.AudioSource)this.GetComponent<UnityEngine.AudioSource>()).PlayOneShot(this.fireSound);
+            this.GetComponent<UnityEngine.AudioSource>().PlayOneShot(this.fireSound);
           }
         }
         else
@@ -701,7 +695,7 @@ public class RocketLauncher : UnityEngine.MonoBehaviour
               UnityEngine.Object.Instantiate(this.Missile, this.MissileSlot3.transform.position, this.MissileSlot3.transform.rotation);
               this.EnableMuzzleFlashLight();
               this.Invoke("DisableMuzzleFlashLight", 0.05f);
-              ((UnityEngine.AudioSource)this.GetComponent<UnityEngine.AudioSource>()).PlayOneShot(this.fireSound);
+              this.GetComponent<UnityEngine.AudioSource>().PlayOneShot(this.fireSound);
             }
           }
           else
@@ -716,7 +710,7 @@ public class RocketLauncher : UnityEngine.MonoBehaviour
                 UnityEngine.Object.Instantiate(this.Missile, this.MissileSlot4.transform.position, this.MissileSlot4.transform.rotation);
                 this.EnableMuzzleFlashLight();
                 this.Invoke("DisableMuzzleFlashLight", 0.05f);
-                ((UnityEngine.AudioSource)this.GetComponent<UnityEngine.AudioSource>()).PlayOneShot(this.fireSound);
+                this.GetComponent<UnityEngine.AudioSource>().PlayOneShot(this.fireSound);
               }
             }
             else
@@ -727,7 +721,7 @@ public class RocketLauncher : UnityEngine.MonoBehaviour
                 {
                   // The empty click is rate-limited by the same timer as firing.
                   this.timer = UnityEngine.Time.time + this.delay;
-                  ((UnityEngine.AudioSource)this.GetComponent<UnityEngine.AudioSource>()).PlayOneShot(this.emty_ammo);
+                  this.GetComponent<UnityEngine.AudioSource>().PlayOneShot(this.emty_ammo);
                 }
               }
             }
@@ -744,17 +738,17 @@ public class RocketLauncher : UnityEngine.MonoBehaviour
 
   public virtual void EnableMuzzleFlashLight()
   {
-    ((UnityEngine.Behaviour)this.muzzleFlashLight).enabled = true;
+    this.muzzleFlashLight.enabled = true;
   }
 
   public virtual void DisableMuzzleFlashLight()
   {
-    ((UnityEngine.Behaviour)this.muzzleFlashLight).enabled = false;
+    this.muzzleFlashLight.enabled = false;
   }
 
   public virtual void Reload()
   {
-    ((UnityEngine.AudioSource)this.GetComponent<UnityEngine.AudioSource>()).PlayOneShot(this.reloadSound);
+    this.GetComponent<UnityEngine.AudioSource>().PlayOneShot(this.reloadSound);
     // Reload sets Ammo to 8, while Start sets it to 4. bulletCount, which picks the slot and the
     // icon count, goes back to 4.
     this.Ammo = 8;
