@@ -8,7 +8,7 @@ public class CrosshairDisplay : MonoBehaviour
 
 	public virtual void OnGUI()
 	{
-		if (!(bool)AIMTexture){
+		if (!AIMTexture){
 			return;
         }
 

@@ -84,11 +84,11 @@ public class MOUSELOOk : MonoBehaviour
 	public static float ClampAngle(float angle, float min, float max)
 	{
 		// Wraps by 360 only once, then clamps: -370 becomes -10, which stays inside [-60, 60].
-		if (!(angle >= -360f))
+		if (angle < -360f)
 		{
 			angle += 360f;
 		}
-		if (!(angle <= 360f))
+		if (angle > 360f)
 		{
 			angle -= 360f;
 		}

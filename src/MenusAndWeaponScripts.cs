@@ -62,7 +62,7 @@ public class Controls_Customize : UnityEngine.MonoBehaviour
   public virtual System.Collections.IEnumerator PlayAnim()
   {
     float waitTime = 1f / this.framesPerSecond;
-    if (!this.Pressed && !(UnityEngine.Time.time <= this.nextBlink))
+    if (!this.Pressed && UnityEngine.Time.time > this.nextBlink)
     {
       // nextBlink covers this run's five waits and BlinkRate after them, so runs started before
       // then leave the icon to this one.
@@ -656,7 +656,7 @@ public class RocketLauncher : UnityEngine.MonoBehaviour
       {
         // This fires only once Time.time is past timer. With delay 0.5, holding the stick fires at
         // most twice a second.
-        if (!(this.timer >= UnityEngine.Time.time))
+        if (this.timer < UnityEngine.Time.time)
         {
           this.timer = UnityEngine.Time.time + this.delay;
           this.Ammo--;
@@ -672,7 +672,7 @@ public class RocketLauncher : UnityEngine.MonoBehaviour
       {
         if (this.bulletCount == 3)
         {
-          if (!(this.timer >= UnityEngine.Time.time))
+          if (this.timer < UnityEngine.Time.time)
           {
             this.timer = UnityEngine.Time.time + this.delay;
             this.Ammo--;
@@ -687,7 +687,7 @@ public class RocketLauncher : UnityEngine.MonoBehaviour
         {
           if (this.bulletCount == 2)
           {
-            if (!(this.timer >= UnityEngine.Time.time))
+            if (this.timer < UnityEngine.Time.time)
             {
               this.timer = UnityEngine.Time.time + this.delay;
               this.Ammo--;
@@ -702,7 +702,7 @@ public class RocketLauncher : UnityEngine.MonoBehaviour
           {
             if (this.bulletCount == 1)
             {
-              if (!(this.timer >= UnityEngine.Time.time))
+              if (this.timer < UnityEngine.Time.time)
               {
                 this.timer = UnityEngine.Time.time + this.delay;
                 this.Ammo--;
@@ -717,7 +717,7 @@ public class RocketLauncher : UnityEngine.MonoBehaviour
             {
               if (this.bulletCount <= 0)
               {
-                if (!(this.timer >= UnityEngine.Time.time))
+                if (this.timer < UnityEngine.Time.time)
                 {
                   // The empty click is rate-limited by the same timer as firing.
                   this.timer = UnityEngine.Time.time + this.delay;

@@ -124,7 +124,7 @@ Joystick Reloadpadtouch = reloadpad.GetComponent<Joystick>();
 		
 		// A shot needs a tap, the shared delay timer to have elapsed, and at least one round. With
 		// delay 0.5, shots are at least 0.5 s apart.
-		if( Joystickfire.tapCount >= 1 && Time.time >= timer &&!(bulletCount < 1))
+		if( Joystickfire.tapCount >= 1 && Time.time >= timer && bulletCount >= 1)
 			{
 		  timer = Time.time + delay;
 		  bulletCount -=1;

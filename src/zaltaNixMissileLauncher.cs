@@ -169,7 +169,7 @@ public class zaltaNixMissileLauncher : MonoBehaviour
 			// missile leaves per delay.
 			if(bulletCount == 4)
 				{
-							if (!(timer >= Time.time))
+							if (timer < Time.time)
 							{	
 								timer = Time.time + delay;
 								bulletCount--;
@@ -184,7 +184,7 @@ public class zaltaNixMissileLauncher : MonoBehaviour
 			else
 			if(bulletCount == 3)
 			{
-							if (!(timer >= Time.time))
+							if (timer < Time.time)
 							{
 								timer = Time.time + delay;
 								bulletCount--;
@@ -198,7 +198,7 @@ public class zaltaNixMissileLauncher : MonoBehaviour
 			else
 			if(bulletCount == 2)
 			{
-							if (!(timer >= Time.time))
+							if (timer < Time.time)
 							{
 								timer = Time.time + delay;
 								bulletCount--;
@@ -212,7 +212,7 @@ public class zaltaNixMissileLauncher : MonoBehaviour
 			else
 			if(bulletCount == 1 )
 			{
-							if (!(timer >= Time.time))
+							if (timer < Time.time)
 							{
 								timer = Time.time + delay;
 								bulletCount--;
@@ -226,7 +226,7 @@ public class zaltaNixMissileLauncher : MonoBehaviour
 			else
 			if(bulletCount <= 0)
 			{
-				if (!(timer >= Time.time))
+				if (timer < Time.time)
 				{
 					timer = Time.time + delay;
 					GetComponent<AudioSource>().PlayOneShot(emty_ammo);
@@ -236,7 +236,7 @@ public class zaltaNixMissileLauncher : MonoBehaviour
 		
 		if(reloadButton.tapCount >= 1 )
 		{
-			if (!(timer >= Time.time))
+			if (timer < Time.time)
 			{
 				timer = Time.time + delay;
 				Reload();
@@ -261,7 +261,7 @@ public class zaltaNixMissileLauncher : MonoBehaviour
 	{
 		// When nextReloadTime lags more than reloadTime behind, it jumps to just before now, so
 		// the loop runs once and not once per missed interval.
-		if (!(Time.time - reloadTime <= nextReloadTime))
+		if (Time.time - reloadTime > nextReloadTime)
 			nextReloadTime = Time.time - Time.deltaTime;
 		// A call made before nextReloadTime passes refills nothing.
 		while (nextReloadTime < Time.time && bulletCount <= 19 )
