@@ -491,10 +491,10 @@ public class Explosive : UnityEngine.MonoBehaviour
   {
     // contacts[0] requires at least one contact point.
     UnityEngine.ContactPoint collcontact = collision.contacts[0];
-    UnityEngine.Vector3 Spawnpos = this.transform.position;
+    UnityEngine.Vector3 explosionCentre = this.transform.position;
     // The sphere is centred on the projectile's own position, while the effect spawns at the
     // contact point. The projectile's own collider can be inside it.
-    UnityEngine.Collider[] colliders = UnityEngine.Physics.OverlapSphere(Spawnpos, this.radius);
+    UnityEngine.Collider[] colliders = UnityEngine.Physics.OverlapSphere(explosionCentre, this.radius);
     // This turns the effect's up axis to the surface normal, so it faces out of the wall or floor
     // that was hit.
     UnityEngine.Quaternion spawnRotation = UnityEngine.Quaternion.FromToRotation(UnityEngine.Vector3.up, collcontact.normal);
@@ -514,7 +514,7 @@ public class Explosive : UnityEngine.MonoBehaviour
 
       if (collider.GetComponent<UnityEngine.Rigidbody>())
       {
-        collider.GetComponent<UnityEngine.Collider>().GetComponent<UnityEngine.Rigidbody>().AddExplosionForce(this.power, Spawnpos, this.radius, 0);
+        collider.GetComponent<UnityEngine.Collider>().GetComponent<UnityEngine.Rigidbody>().AddExplosionForce(this.power, explosionCentre, this.radius, 0);
       }
 
       collider.GetComponent<UnityEngine.Collider>().SendMessageUpwards("ApplyDamage", this.damage, UnityEngine.SendMessageOptions.DontRequireReceiver);
