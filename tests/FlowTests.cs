@@ -3,7 +3,7 @@ using UnityEngine;
 using Xunit;
 using static Play;
 
-/// <summary>Jobs 1 to 9 and 22: the game's flow and menus.</summary>
+/// <summary>The game's flow and menus, and the ad requests.</summary>
 public class FlowTests
 {
     [Fact]

@@ -3,7 +3,7 @@ using UnityEngine;
 using Xunit;
 using static Play;
 
-/// <summary>Jobs 10 to 21: the weapons, aiming and the HUD.</summary>
+/// <summary>The weapons, aiming and the HUD.</summary>
 public class WeaponTests
 {
     const float Scale = 720f / 1080;
