@@ -87,12 +87,7 @@ namespace UnityEngine
             return c;
         }
 
-        public T GetComponent<T>() where T : Component { return (T)GetComponent(typeof(T)); }
-
-        public Component GetComponent(Type type)
-        {
-            return components.FirstOrDefault(c => c.alive && type.IsInstanceOfType(c));
-        }
+        public T GetComponent<T>() where T : Component { return (T)components.FirstOrDefault(c => c.alive && c is T); }
 
         public void SendMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
         {
@@ -101,7 +96,8 @@ namespace UnityEngine
 
         public bool CompareTag(string tag) { return this.tag == tag; }
 
-        static IEnumerable<GameObject> Active() { return Engine.scene.Where(o => o.alive && o.activeInHierarchy).ToList(); }
+        /// <summary>The scene's live objects that are active in the hierarchy.</summary>
+        internal static IEnumerable<GameObject> Active() { return Engine.scene.Where(o => o.alive && o.activeInHierarchy).ToList(); }
 
         public static GameObject Find(string name) { return Active().FirstOrDefault(o => o.name == name); }
 

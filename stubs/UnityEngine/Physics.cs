@@ -60,8 +60,7 @@ namespace UnityEngine
     {
         static List<Collider> Colliders()
         {
-            return Engine.scene.Where(o => o.alive && o.activeInHierarchy)
-                .SelectMany(o => o.components.OfType<Collider>()).Where(c => c.alive).ToList();
+            return GameObject.Active().SelectMany(o => o.components.OfType<Collider>()).Where(c => c.alive).ToList();
         }
 
         /// <summary>Where along origin + t * direction (t from 0 to 1 for a whole segment) the ray enters the sphere, or NaN.</summary>
@@ -112,7 +111,7 @@ namespace UnityEngine
             float dt = Time.deltaTime;
             if (dt <= 0) return;
             List<Collider> colliders = Colliders();
-            foreach (Rigidbody body in Engine.scene.Where(o => o.alive && o.activeInHierarchy).SelectMany(o => o.components.OfType<Rigidbody>()).ToList())
+            foreach (Rigidbody body in GameObject.Active().SelectMany(o => o.components.OfType<Rigidbody>()).ToList())
             {
                 if (!body.alive || body.velocity.sqrMagnitude == 0) continue;
                 Vector3 from = body.transform.position, move = body.velocity * dt;
