@@ -33,7 +33,7 @@ namespace UnityEngine
         {
             Screen.width = width;
             Screen.height = height;
-            foreach (GameObject o in scene.ToList()) Kill(o);
+            KillScene();
             time = 0;
             Time.frameCount = 0;
             Time.deltaTime = 0;
@@ -61,8 +61,7 @@ namespace UnityEngine
         internal static void LoadLevel(int index)
         {
             if (inFrame) { pendingLevel = index; return; }
-            foreach (GameObject o in scene.ToList()) Kill(o);
-            scene.Clear();
+            KillScene();
             doomed.Clear();
             routines.Clear();
             invokes.Clear();
@@ -215,6 +214,12 @@ namespace UnityEngine
         {
             if (seconds <= 0) Destroy(o);
             else later.Add(new KeyValuePair<double, GameObject>(time + seconds, o));
+        }
+
+        /// <summary>Destroys every object of the scene, each once: a root takes its children with it.</summary>
+        static void KillScene()
+        {
+            foreach (GameObject o in scene.Where(o => o.transform.parent == null).ToList()) Kill(o);
         }
 
         static void Kill(GameObject root)
